@@ -1,0 +1,12 @@
+namespace SimulatorApi
+{
+    /// <summary>
+    /// Selects which change a Subscribe listener receives: value, enabled state, or event.
+    /// </summary>
+    public enum EventType
+    {
+        ValueChanged,
+        EnabledChanged,
+        EventChanged
+    }
+}
