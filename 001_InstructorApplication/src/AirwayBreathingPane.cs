@@ -1,11 +1,11 @@
-using Laerdal.ManikinCapabilitiesHelper;
+using Zalrevel.ManikinCapabilitiesHelper;
 using SimulatorService;
-using LaerdalUtil;
-using LaerdalUserControls.Airway;
+using ZalrevelUtil;
+using ZalrevelUserControls.Airway;
 using System;
-using LaerdalUserControlsWPF;
-using LaerdalUserControlsWPF.Airway;
-using Laerdal.ManikinCapabilitiesLib.Enumerations;
+using ZalrevelUserControlsWPF;
+using ZalrevelUserControlsWPF.Airway;
+using Zalrevel.ManikinCapabilitiesLib.Enumerations;
 using NetClientLib;
 
 namespace InstructorApplication

@@ -1,9 +1,9 @@
-using LaerdalUserControls;
+using ZalrevelUserControls;
 using System;
 using System.Windows.Forms;
-using LaerdalUtil;
+using ZalrevelUtil;
 using SimulatorService;
-using Log = LaerdalUserControlsPublic.Tools.Log;
+using Log = ZalrevelUserControlsPublic.Tools.Log;
 using NetClientLib;
 using NetClientLib.Commands;
 

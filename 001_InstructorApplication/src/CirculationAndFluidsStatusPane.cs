@@ -1,5 +1,5 @@
-using LaerdalUserControlsWPF;
-using LaerdalUtil;
+using ZalrevelUserControlsWPF;
+using ZalrevelUtil;
 using NetClientLib;
 
 namespace InstructorApplication

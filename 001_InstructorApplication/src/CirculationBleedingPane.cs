@@ -1,8 +1,8 @@
 using System;
 using System.Windows;
-using LaerdalUserControlsWPF.CirculationAndFluidsStandardMode.Bleeding;
-using Laerdal.ManikinCapabilitiesLib.Enumerations;
-using LaerdalUserControlsWPF.Controls;
+using ZalrevelUserControlsWPF.CirculationAndFluidsStandardMode.Bleeding;
+using Zalrevel.ManikinCapabilitiesLib.Enumerations;
+using ZalrevelUserControlsWPF.Controls;
 using NetClientLib;
 
 namespace InstructorApplication
@@ -22,10 +22,10 @@ namespace InstructorApplication
         /// Read again on each access, so the view choice follows the manikin type at the time
         /// CreateUserControl runs.
         /// </summary>
-        protected override bool UseNewBleedingView => LaerdalUtil.SessionManager.get().ManikinType == ManikinNameEnum.ARIELHR ||
-                                                      LaerdalUtil.SessionManager.get().ManikinType == ManikinNameEnum.SKILLREPORTERHR ||
-                                                      LaerdalUtil.SessionManager.get().ManikinType == ManikinNameEnum.MR2HR ||
-                                                      LaerdalUtil.SessionManager.get().ManikinType == ManikinNameEnum.MR3CA ||
+        protected override bool UseNewBleedingView => ZalrevelUtil.SessionManager.get().ManikinType == ManikinNameEnum.ARIELHR ||
+                                                      ZalrevelUtil.SessionManager.get().ManikinType == ManikinNameEnum.SKILLREPORTERHR ||
+                                                      ZalrevelUtil.SessionManager.get().ManikinType == ManikinNameEnum.MR2HR ||
+                                                      ZalrevelUtil.SessionManager.get().ManikinType == ManikinNameEnum.MR3CA ||
                                                       Environment.CommandLine.Contains("/debugNewPanels");
 
         public object Content

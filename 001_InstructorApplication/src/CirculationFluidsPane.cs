@@ -1,8 +1,8 @@
-using LaerdalUserControlsWPF;
-using LaerdalUtil;
-using Laerdal.ManikinCapabilitiesHelper;
-using Laerdal.ManikinCapabilitiesLib.Enumerations;
-using Laerdal.ScenarioFileLib.Enumerations;
+using ZalrevelUserControlsWPF;
+using ZalrevelUtil;
+using Zalrevel.ManikinCapabilitiesHelper;
+using Zalrevel.ManikinCapabilitiesLib.Enumerations;
+using Zalrevel.ScenarioFileLib.Enumerations;
 using NetClientLib;
 
 namespace InstructorApplication

@@ -1,8 +1,8 @@
-using Laerdal.ManikinCapabilitiesHelper;
-using Laerdal.ManikinCapabilitiesLib.Enumerations;
-using LaerdalUserControlsWPF;
-using LaerdalUserControlsWPF.Manikin_PC_Status;
-using LaerdalUtil;
+using Zalrevel.ManikinCapabilitiesHelper;
+using Zalrevel.ManikinCapabilitiesLib.Enumerations;
+using ZalrevelUserControlsWPF;
+using ZalrevelUserControlsWPF.Manikin_PC_Status;
+using ZalrevelUtil;
 using NetClientLib;
 using NetClientLib.Commands;
 using ScenarioFile;

@@ -1,7 +1,7 @@
 using CtgGUI;
-using LaerdalUserControls;
-using LaerdalUserControlsPublic.Tools;
-using LaerdalUserControlsWPF;
+using ZalrevelUserControls;
+using ZalrevelUserControlsPublic.Tools;
+using ZalrevelUserControlsWPF;
 using NetClientLib;
 
 namespace InstructorApplication

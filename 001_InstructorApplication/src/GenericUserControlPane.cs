@@ -1,4 +1,4 @@
-using LaerdalUserControls;
+using ZalrevelUserControls;
 using NetClientLib;
 using System.Windows.Controls;
 

@@ -1,4 +1,4 @@
-using LaerdalUserControlsWPF.Manikin_PC_Status;
+using ZalrevelUserControlsWPF.Manikin_PC_Status;
 using NetClientLib;
 using System.Windows.Controls;
 

@@ -1,11 +1,11 @@
 using System.Collections.Generic;
 using CtgGUI;
-using Laerdal.ManikinCapabilitiesHelper;
-using Laerdal.ManikinCapabilitiesLib.Enumerations;
-using LaerdalUserControls;
-using LaerdalUserControlsWPF;
-using LaerdalUserControlsWPF.Controls;
-using LaerdalUtil;
+using Zalrevel.ManikinCapabilitiesHelper;
+using Zalrevel.ManikinCapabilitiesLib.Enumerations;
+using ZalrevelUserControls;
+using ZalrevelUserControlsWPF;
+using ZalrevelUserControlsWPF.Controls;
+using ZalrevelUtil;
 using NetClientLib;
 
 namespace InstructorApplication

@@ -76,7 +76,7 @@ namespace InstructorApplication
 
         protected static bool IsParameterSupported(AllResponsesEnum responseId)
         {
-            return ManikinCapabilitiesHelper.ManikinCapabilitiesModel.get().HasFeature(responseId, ZalrevelUtil.SessionManager.get().ManikinType);
+            return Zalrevel.ManikinCapabilitiesHelper.ManikinCapabilitiesModel.get().HasFeature(responseId, ZalrevelUtil.SessionManager.get().ManikinType);
         }
 
         private readonly Dictionary<ManikinNameEnum, ManikinRestrictionType> restrictions = new Dictionary<ManikinNameEnum, ManikinRestrictionType>();

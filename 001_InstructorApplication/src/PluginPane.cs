@@ -1,7 +1,7 @@
 using System;
 using PluginServicesProvider;
 using NetClientLib;
-using LaerdalUserControlsPublic.Tools;
+using ZalrevelUserControlsPublic.Tools;
 using System.Windows;
 
 namespace InstructorApplication

@@ -1,4 +1,4 @@
-using LaerdalUserControls;
+using ZalrevelUserControls;
 using NetClientLib;
 
 namespace InstructorApplication
@@ -48,7 +48,7 @@ namespace InstructorApplication
         {
             try
             {
-                adapter = Laerdal.ParameterPrediction.MfcComponentAdapter.CreateInstance(new WndManager(control), con);
+                adapter = Zalrevel.ParameterPrediction.MfcComponentAdapter.CreateInstance(new WndManager(control), con);
                 PredictionTrendChangeAnalyzer.get(_lleapEventHubHandlerService).Setup();
                 PredictionTrendChangeAnalyzer.get(_lleapEventHubHandlerService).NeedAttention += NeedAttentionEventHandler;
             }
@@ -75,7 +75,7 @@ namespace InstructorApplication
         {
             PredictionTrendChangeAnalyzer.get(_lleapEventHubHandlerService).StopAnalyzing();
 
-            (adapter as Laerdal.ParameterPrediction.MfcComponentAdapter)?.prepareToClose();
+            (adapter as Zalrevel.ParameterPrediction.MfcComponentAdapter)?.prepareToClose();
         }
 
         public void UpdateGUIFromCapabilities()

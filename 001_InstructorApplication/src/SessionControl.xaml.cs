@@ -1,8 +1,8 @@
 using System;
 using System.Windows.Controls;
-using LaerdalUserControlsWPF;
+using ZalrevelUserControlsWPF;
 using InstructorApplication.Properties;
-using LaerdalUtil;
+using ZalrevelUtil;
 using Lleap.Ui.Base.Bases.UserControls;
 
 namespace InstructorApplication

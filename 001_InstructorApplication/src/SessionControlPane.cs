@@ -4,9 +4,9 @@ using NetClientLib;
 using System.Drawing.Imaging;
 using System.Windows;
 using InstructorApplication.Properties;
-using LaerdalUserControlsWPF;
-using LaerdalUserControlsPublic;
-using LaerdalUtil;
+using ZalrevelUserControlsWPF;
+using ZalrevelUserControlsPublic;
+using ZalrevelUtil;
 
 namespace InstructorApplication
 {

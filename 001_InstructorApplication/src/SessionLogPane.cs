@@ -1,8 +1,8 @@
 using System.Windows;
 using System.Windows.Controls;
-using LaerdalUserControlsWPF;
-using LaerdalUserControlsWPF.LogView;
-using LaerdalUtil;
+using ZalrevelUserControlsWPF;
+using ZalrevelUserControlsWPF.LogView;
+using ZalrevelUtil;
 using NetClientLib;
 
 namespace InstructorApplication

@@ -1,4 +1,4 @@
-using LaerdalUserControlsWPF;
+using ZalrevelUserControlsWPF;
 using NetClientLib;
 
 namespace InstructorApplication

@@ -1,8 +1,8 @@
 using System.Windows.Controls;
 using NetClientLib;
-using LaerdalUtil;
-using LaerdalUserControlsWPF.ThemeView;
-using LaerdalUtil.IniFiles;
+using ZalrevelUtil;
+using ZalrevelUserControlsWPF.ThemeView;
+using ZalrevelUtil.IniFiles;
 
 namespace InstructorApplication
 {
@@ -68,7 +68,7 @@ namespace InstructorApplication
 
     public void SetupParameters()
     {
-      ((LaerdalUserControlsWPF.Base_VM)ViewModel).SetupParameters();
+      ((ZalrevelUserControlsWPF.Base_VM)ViewModel).SetupParameters();
     }
 
     public void SessionReadyToStart()

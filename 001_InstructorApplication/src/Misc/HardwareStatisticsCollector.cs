@@ -2,7 +2,7 @@ using System;
 using System.Threading.Tasks;
 using System.Threading;
 
-using LaerdalUtil;
+using ZalrevelUtil;
 using NetParamLibCS;
 using NetClientLib;
 using NetDataLib;

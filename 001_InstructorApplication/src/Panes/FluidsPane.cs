@@ -1,14 +1,14 @@
 using System.Windows;
 
-using Laerdal.ManikinCapabilitiesHelper;
-using Laerdal.ScenarioFileLib.Enumerations;
+using Zalrevel.ManikinCapabilitiesHelper;
+using Zalrevel.ScenarioFileLib.Enumerations;
 
-using LaerdalUserControlsWPF;
+using ZalrevelUserControlsWPF;
 
 using NetClientLib;
 
 using UnifiedLogLib;
-using AllResponsesEnum=Laerdal.ScenarioFileLib.Enumerations.AllResponsesEnum;
+using AllResponsesEnum=Zalrevel.ScenarioFileLib.Enumerations.AllResponsesEnum;
 
 namespace InstructorApplication.Panes
 {
@@ -21,7 +21,7 @@ namespace InstructorApplication.Panes
         /// </summary>
         public static bool HasSimulatorFluids()
         {
-            var target = LaerdalUtil.SessionManager.get().ManikinType;
+            var target = ZalrevelUtil.SessionManager.get().ManikinType;
 
             AllResponsesEnum[] features = new AllResponsesEnum[] { AllResponsesEnum.Blood, AllResponsesEnum.PleuraDischarge, AllResponsesEnum.ChestSecretion, AllResponsesEnum.GastricPumpFluid, AllResponsesEnum.ValpoFluid, AllResponsesEnum.ValpoInhalation ,AllResponsesEnum.Serum};
 
@@ -101,12 +101,12 @@ namespace InstructorApplication.Panes
 
         private bool IsParameterSupported(AllResponsesEnum responseId)
         {
-            return ManikinCapabilitiesModel.get().HasFeature(responseId, LaerdalUtil.SessionManager.get().ManikinType);
+            return ManikinCapabilitiesModel.get().HasFeature(responseId, ZalrevelUtil.SessionManager.get().ManikinType);
         }
 
         public void UpdateGUIDueToFeatureChange()
         {
-            UserControl.UpdateGUIDueToFeatureChange(LaerdalUtil.SessionManager.get().ManikinType);
+            UserControl.UpdateGUIDueToFeatureChange(ZalrevelUtil.SessionManager.get().ManikinType);
         }
 
         /// <summary>
@@ -125,7 +125,7 @@ namespace InstructorApplication.Panes
                                                              this.IsParameterSupported(AllResponsesEnum.ValpoFluid)
                                                              ) ? ControlVisibleState.VisibleAndEnabled : ControlVisibleState.NotVisible;
 
-            this.UserControl.UpdateGUIFromCapabilities(LaerdalUtil.SessionManager.get().ManikinType);
+            this.UserControl.UpdateGUIFromCapabilities(ZalrevelUtil.SessionManager.get().ManikinType);
         }
     }
 }

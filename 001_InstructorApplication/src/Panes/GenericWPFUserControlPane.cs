@@ -1,5 +1,5 @@
-using LaerdalUserControlsWPF;
-using LaerdalUserControlsWPF.InputDialogPanel;
+using ZalrevelUserControlsWPF;
+using ZalrevelUserControlsWPF.InputDialogPanel;
 
 using NetClientLib;
 

@@ -1,5 +1,5 @@
-using LaerdalUserControlsWPF;
-using LaerdalUserControlsWPF.QCPR;
+using ZalrevelUserControlsWPF;
+using ZalrevelUserControlsWPF.QCPR;
 
 using NetClientLib;
 
