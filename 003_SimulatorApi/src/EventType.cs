@@ -7,6 +7,8 @@ namespace SimulatorApi
     {
         ValueChanged,
         EnabledChanged,
-        EventChanged
+        EventChanged,
+        OnUpdate = ValueChanged,
+        OnChange = ValueChanged
     }
 }

@@ -18,7 +18,10 @@ namespace SimulatorApi
         /// <param name="ignoreUnknownParameter">
         /// The parameter is ignored with no warning if it is unknown by the api.
         /// </param>
-        void Subscribe(ParameterName paramName, PropertyChangedEventHandler listener, EventType type = EventType.ValueChanged, bool ignoreUnknownParameter = false);
+        /// <param name="sendInitialValue">
+        /// The listener is also called once at once, with the current value.
+        /// </param>
+        void Subscribe(ParameterName paramName, PropertyChangedEventHandler listener, EventType type = EventType.ValueChanged, bool ignoreUnknownParameter = false, bool sendInitialValue = false);
 
         /// <summary>
         /// Only event parameters can be triggered; any other parameter type throws

@@ -1,5 +1,4 @@
 using JetBrains.Annotations;
-using SimulatorApi.Internal;
 
 namespace SimulatorApi
 {

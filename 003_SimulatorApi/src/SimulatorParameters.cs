@@ -422,7 +422,7 @@ namespace SimulatorApi
             MirrorDocParam(CLListName, ParameterName.PregnantUterusMassageResponse);
         }
 
-        public void Subscribe(ParameterName paramName, PropertyChangedEventHandler listener, EventType type = EventType.ValueChanged, bool ignoreUnknownParameter = false)
+        public void Subscribe(ParameterName paramName, PropertyChangedEventHandler listener, EventType type = EventType.ValueChanged, bool ignoreUnknownParameter = false, bool sendInitialValue = false)
         {
             try
             {
@@ -443,6 +443,10 @@ namespace SimulatorApi
                     case EventType.EventChanged:
                         AddEventListener(paramName, listener);
                         break;
+                }
+                if (sendInitialValue)
+                {
+                    listener(parameters[paramName], new PropertyChangedEventArgs(paramName.ToString()));
                 }
             }
             catch (UnknownParameterException)

@@ -1,0 +1,29 @@
+// Stand-in for the simulator client library NetClientLib: the client manager's profile settings,
+// read from the "Profile" list of the stand-in parameter server (ServerVariables.tsv).
+using System;
+using System.Collections.Generic;
+using NetParamLibCS;
+
+namespace NetClientLib
+{
+    public sealed class NetClientManager
+    {
+        private static readonly NetClientManager instance = new NetClientManager();
+
+        public static NetClientManager sGet() => instance;
+
+        /// <summary>
+        /// Throws KeyNotFoundException for a setting the profile does not hold. The stand-in keeps one
+        /// profile, so location is not used.
+        /// </summary>
+        public int easyGetInt(string key, string location) => Convert.ToInt32(Setting(key));
+
+        public double easyGetDouble(string key, string location) => Convert.ToDouble(Setting(key));
+
+        private static object Setting(string key)
+        {
+            var variable = ParameterServer.Instance.Find(ParameterServer.ProfileList, key) ?? throw new KeyNotFoundException($"No profile setting {key}");
+            return variable.Value;
+        }
+    }
+}
