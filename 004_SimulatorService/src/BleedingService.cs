@@ -115,9 +115,10 @@ namespace SimulatorService
             _params.Subscribe(ParameterName.BleedingUpperPortValue, OnBleedingChanged);
             _params.Subscribe(ParameterName.BleedingUpperPortEnabled, OnBleedingChanged);
             _params.Subscribe(ParameterName.BleedingUpperPortBleedingType, OnBleedingChanged);
-            // This is the only subscription that asks for the initial value, so BleedingChanged
-            // can fire during Initialize, before any other parameter has changed.
-            _params.Subscribe(ParameterName.BleedingUterusBleedingMlPerMinute, OnBleedingChanged, sendInitialValue: true);
+            // This is the only subscription that also hands on the initial value, so BleedingChanged
+            // fires once during Initialize, before any other parameter has changed.
+            _params.Subscribe(ParameterName.BleedingUterusBleedingMlPerMinute, OnBleedingChanged);
+            OnBleedingChanged(_params, EventArgs.Empty);
             _params.Subscribe(ParameterName.BleedingBloodLossMl, OnBleedingChanged);
             _params.Subscribe(ParameterName.BleedingBloodTankLossMl, OnBleedingChanged);
             _params.Subscribe(ParameterName.BleedingFilledBloodTankVolumeMl, OnBleedingChanged);
@@ -246,7 +247,7 @@ namespace SimulatorService
             if (bloodTankStartVolumeMl != null)
             {
                 // The tank start volume is written to the filled tank volume parameter, the same
-                // one read back as bloodTankStartVolumeMl in the snapshot.
+                // one read back as filledBloodInTankMl in the snapshot.
                 _params.Write(ParameterName.BleedingFilledBloodTankVolumeMl, bloodTankStartVolumeMl.Value);
             }
         }
@@ -312,8 +313,8 @@ namespace SimulatorService
             return new BleedingEventArgs(
                 lowerPortEnabled: BleedingLowerPortEnabled,
                 upperPortEnabled: BleedingUpperPortEnabled,
-                lowerPortValuePercent: BleedingLowerPortRatePercent,
-                upperPortValuePercent: BleedingUpperPortRatePercent,
+                lowerPortValue: BleedingLowerPortRatePercent,
+                upperPortValue: BleedingUpperPortRatePercent,
                 lowerPortIsVenous: BleedingEventArgs.BleedingTypeStringToIsVenous(BleedingLowerPortBleedingType),
                 upperPortIsVenous: BleedingEventArgs.BleedingTypeStringToIsVenous(BleedingUpperPortBleedingType),
                 bloodFlow: BleedingMeasuredBloodFlow,
@@ -321,7 +322,7 @@ namespace SimulatorService
                 uterusBleedingMlPerMin: BleedingUterusBleedingRateMlPerMin,
                 bloodLossMl: BleedingAccumulatedBloodLossMl,
                 bloodTankLossMl: BleedingBloodTankLossMl,
-                bloodTankStartVolumeMl: BleedingFilledBloodTankVolumeMl);
+                filledBloodInTankMl: BleedingFilledBloodTankVolumeMl);
         }
 
         private ModelModeBleedingEventArgs GetCurrentModelModeBleedingValues()
@@ -344,7 +345,7 @@ namespace SimulatorService
                 lowerLeg: new ModelModeBleedingEventArgs.BleedingLocation(LowerLegBleedingType, LowerLegBleedingRateResult),
                 foot: new ModelModeBleedingEventArgs.BleedingLocation(FootBleedingType, FootBleedingRateResult),
                 abdomen: new ModelModeBleedingEventArgs.BleedingLocation(AbdomenBleedingType, AbdomenBleedingRateResult),
-                retroperitonealBleedingType: new ModelModeBleedingEventArgs.BleedingLocation(RetroperitonealBleedingType, RetroperitonealBleedingRateResult));
+                retroperitoneal: new ModelModeBleedingEventArgs.BleedingLocation(RetroperitonealBleedingType, RetroperitonealBleedingRateResult));
         }
     }
 }

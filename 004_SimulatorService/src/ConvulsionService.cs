@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using Zalrevel.ManikinCapabilitiesHelper;
 using Zalrevel.ManikinCapabilitiesLib.Enumerations;
-using Zalrevel.ScenarioFileLib.Enumerations;
+using static Zalrevel.ScenarioFileLib.Enumerations;
 using SimulatorApi;
 using SimulatorService.Events;
 

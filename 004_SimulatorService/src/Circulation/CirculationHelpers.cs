@@ -1,6 +1,6 @@
 using System;
 using SimulatorApi;
-using Zalrevel.ScenarioFileLib.Enumerations;
+using static Zalrevel.ScenarioFileLib.Enumerations;
 
 namespace SimulatorService.Circulation
 {

@@ -2,7 +2,7 @@ namespace SimulatorService.EventArgTypes
 {
     using System;
 
-    using Zalrevel.ScenarioFileLib.Enumerations;
+    using static Zalrevel.ScenarioFileLib.Enumerations;
 
     /// <summary>
     /// Carries one pulse strength for each of twelve body sites; every value is fixed at
@@ -165,7 +165,7 @@ namespace SimulatorService.EventArgTypes
 
         /// <summary>
         /// Same as the enum constructor, but each site's text goes through
-        /// StringEnumConverter.PulseEnumFromString; what it returns for null, empty or unknown text
+        /// Enumerations.PulseEnumFromString; what it returns for null, empty or unknown text
         /// depends on that converter.
         /// </summary>
         public PulseEventArgs(string pulseCentral, string pulseNeck, string pulseFemoral,
@@ -177,18 +177,18 @@ namespace SimulatorService.EventArgTypes
         {
             // The arguments are taken in the same order as the enum constructor, so swapping two
             // string arguments swaps the sites without any compile error.
-            this.pulseCentral = StringEnumConverter.PulseEnumFromString(pulseCentral);
-            this.pulseNeck = StringEnumConverter.PulseEnumFromString(pulseNeck);
-            this.pulseFemoral = StringEnumConverter.PulseEnumFromString(pulseFemoral);
-            this.pulseLeftLeg = StringEnumConverter.PulseEnumFromString(pulseLeftLeg);
-            this.pulseRightLeg = StringEnumConverter.PulseEnumFromString(pulseRightLeg);
-            this.pulseLeftFoot = StringEnumConverter.PulseEnumFromString(pulseLeftFoot);
-            this.pulseRightFoot = StringEnumConverter.PulseEnumFromString(pulseRightFoot);
-            this.pulseLeftArm = StringEnumConverter.PulseEnumFromString(pulseLeftArm);
-            this.pulseRightArm = StringEnumConverter.PulseEnumFromString(pulseRightArm);
-            this.pulseLeftHand = StringEnumConverter.PulseEnumFromString(pulseLeftHand);
-            this.pulseRightHand = StringEnumConverter.PulseEnumFromString(pulseRightHand);
-            this.pulseUmbilical = StringEnumConverter.PulseEnumFromString(pulseUmbilical);
+            this.pulseCentral = PulseEnumFromString(pulseCentral);
+            this.pulseNeck = PulseEnumFromString(pulseNeck);
+            this.pulseFemoral = PulseEnumFromString(pulseFemoral);
+            this.pulseLeftLeg = PulseEnumFromString(pulseLeftLeg);
+            this.pulseRightLeg = PulseEnumFromString(pulseRightLeg);
+            this.pulseLeftFoot = PulseEnumFromString(pulseLeftFoot);
+            this.pulseRightFoot = PulseEnumFromString(pulseRightFoot);
+            this.pulseLeftArm = PulseEnumFromString(pulseLeftArm);
+            this.pulseRightArm = PulseEnumFromString(pulseRightArm);
+            this.pulseLeftHand = PulseEnumFromString(pulseLeftHand);
+            this.pulseRightHand = PulseEnumFromString(pulseRightHand);
+            this.pulseUmbilical = PulseEnumFromString(pulseUmbilical);
         }
 
         /// <summary>

@@ -2,7 +2,7 @@ namespace SimulatorService.EventArgTypes
 {
     using System;
     using System.Diagnostics;
-    using Zalrevel.ScenarioFileLib.Enumerations;
+    using static Zalrevel.ScenarioFileLib.Enumerations;
     /// <summary>
     /// Event arguments for uterus tone
     /// </summary>
