@@ -197,9 +197,10 @@ namespace VsComLibPort
             }
             catch (SocketException error)
             {
-                // Error code 10004 (interrupted call) is what closing the listener produces during
-                // Dispose; it ends the loop quietly, and any other socket error is rethrown.
-                if (error.ErrorCode != 10004)
+                // An interrupted call (SocketError.Interrupted: 10004 on Windows, 4 on Linux) is what
+                // closing the listener produces during Dispose; it ends the loop quietly, and any
+                // other socket error is rethrown.
+                if (error.SocketErrorCode != SocketError.Interrupted)
                     throw new SocketException(error.ErrorCode);
             }
             finally

@@ -9,6 +9,7 @@ namespace VsComLibPort
     public enum NetworkMessageType_t
     {
         NETWORK_MESSAGE = 0,			/// Indicating that a regular network messages will be sent
+        CONNECTION_RESPONSE = 0,		/// A client's handshake replies, sent as network messages
         VALUE_MESSAGE,					/// Indicating that parameter messages will be sent
         /// <summary>
         /// This value is set apart at 128 instead of following on as 2.
@@ -342,6 +343,15 @@ namespace VsComLibPort
         MODIFIER_NOT_DEFINED = -1,
         MODIFIER_SERVER = 0,
         MODIFIER_FIRST_CLIENT = 1
+    }
+
+    /// <summary>
+    /// Owner stamped on parameters the server sends; clients act on server messages whose
+    /// LastModifier is 0.
+    /// </summary>
+    public enum ParameterOwner_t
+    {
+        FromBridge = 0
     }
 
     public enum ParameterType_t

@@ -5,7 +5,7 @@ namespace Proto {
 
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
   [global::System.CodeDom.Compiler.GeneratedCodeAttribute("ProtoGen", "2.4.1.473")]
-  public static partial class StringMessage {
+  public partial class StringMessage {
     #region Extension registration
     public static void RegisterAllExtensions(global::Google.ProtocolBuffers.ExtensionRegistry registry) {
       registry.Add(global::Proto.StringMessage.StringMessageExt);
@@ -15,16 +15,16 @@ namespace Proto {
     
     internal static readonly object Descriptor;
     public const int StringMessageExtFieldNumber = 100;
-    public static global::Google.ProtocolBuffers.GeneratedExtensionLite<global::BaseMessage,global::StringMessage> StringMessageExt;
+    public static global::Google.ProtocolBuffers.GeneratedExtensionLite<global::Proto.BaseMessage,global::Proto.StringMessage> StringMessageExt;
     #endregion
     
     static StringMessage() {
       Descriptor = null;
-      StringMessageExt = new global::Google.ProtocolBuffers.GeneratedExtensionLite<global::BaseMessage, global::StringMessage>(
+      StringMessageExt = new global::Google.ProtocolBuffers.GeneratedExtensionLite<global::Proto.BaseMessage, global::Proto.StringMessage>(
           "StringMessage_ext",
-          global::BaseMessage.DefaultInstance,
+          global::Proto.BaseMessage.DefaultInstance,
           null,
-          global::StringMessage.DefaultInstance,
+          global::Proto.StringMessage.DefaultInstance,
           null,
           StringMessageExtFieldNumber,
           global::Google.ProtocolBuffers.Descriptors.FieldType.Message);
@@ -36,7 +36,7 @@ namespace Proto {
 
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
   [global::System.CodeDom.Compiler.GeneratedCodeAttribute("ProtoGen", "2.4.1.473")]
-  public static partial class ListMessage {
+  public partial class ListMessage {
     #region Extension registration
     public static void RegisterAllExtensions(global::Google.ProtocolBuffers.ExtensionRegistry registry) {
       registry.Add(global::Proto.ListMessage.ListMessageExt);
@@ -46,16 +46,16 @@ namespace Proto {
     
     internal static readonly object Descriptor;
     public const int ListMessageExtFieldNumber = 110;
-    public static global::Google.ProtocolBuffers.GeneratedExtensionLite<global::BaseMessage,global::ListMessage> ListMessageExt;
+    public static global::Google.ProtocolBuffers.GeneratedExtensionLite<global::Proto.BaseMessage,global::Proto.ListMessage> ListMessageExt;
     #endregion
     
     static ListMessage() {
       Descriptor = null;
-      ListMessageExt = new global::Google.ProtocolBuffers.GeneratedExtensionLite<global::BaseMessage, global::ListMessage>(
+      ListMessageExt = new global::Google.ProtocolBuffers.GeneratedExtensionLite<global::Proto.BaseMessage, global::Proto.ListMessage>(
           "ListMessage_ext",
-          global::BaseMessage.DefaultInstance,
+          global::Proto.BaseMessage.DefaultInstance,
           null,
-          global::ListMessage.DefaultInstance,
+          global::Proto.ListMessage.DefaultInstance,
           null,
           ListMessageExtFieldNumber,
           global::Google.ProtocolBuffers.Descriptors.FieldType.Message);
@@ -67,7 +67,7 @@ namespace Proto {
 
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
   [global::System.CodeDom.Compiler.GeneratedCodeAttribute("ProtoGen", "2.4.1.473")]
-  public static partial class Int32Message {
+  public partial class Int32Message {
     #region Extension registration
     public static void RegisterAllExtensions(global::Google.ProtocolBuffers.ExtensionRegistry registry) {
       registry.Add(global::Proto.Int32Message.Int32MessageExt);
@@ -77,16 +77,16 @@ namespace Proto {
     
     internal static readonly object Descriptor;
     public const int Int32MessageExtFieldNumber = 101;
-    public static global::Google.ProtocolBuffers.GeneratedExtensionLite<global::BaseMessage,global::Int32Message> Int32MessageExt;
+    public static global::Google.ProtocolBuffers.GeneratedExtensionLite<global::Proto.BaseMessage,global::Proto.Int32Message> Int32MessageExt;
     #endregion
     
     static Int32Message() {
       Descriptor = null;
-      Int32MessageExt = new global::Google.ProtocolBuffers.GeneratedExtensionLite<global::BaseMessage, global::Int32Message>(
+      Int32MessageExt = new global::Google.ProtocolBuffers.GeneratedExtensionLite<global::Proto.BaseMessage, global::Proto.Int32Message>(
           "Int32Message_ext",
-          global::BaseMessage.DefaultInstance,
+          global::Proto.BaseMessage.DefaultInstance,
           null,
-          global::Int32Message.DefaultInstance,
+          global::Proto.Int32Message.DefaultInstance,
           null,
           Int32MessageExtFieldNumber,
           global::Google.ProtocolBuffers.Descriptors.FieldType.Message);
@@ -98,7 +98,7 @@ namespace Proto {
 
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
   [global::System.CodeDom.Compiler.GeneratedCodeAttribute("ProtoGen", "2.4.1.473")]
-  public static partial class BoolMessage {
+  public partial class BoolMessage {
     #region Extension registration
     public static void RegisterAllExtensions(global::Google.ProtocolBuffers.ExtensionRegistry registry) {
       registry.Add(global::Proto.BoolMessage.BoolMessageExt);
@@ -108,16 +108,16 @@ namespace Proto {
     
     internal static readonly object Descriptor;
     public const int BoolMessageExtFieldNumber = 103;
-    public static global::Google.ProtocolBuffers.GeneratedExtensionLite<global::BaseMessage,global::BoolMessage> BoolMessageExt;
+    public static global::Google.ProtocolBuffers.GeneratedExtensionLite<global::Proto.BaseMessage,global::Proto.BoolMessage> BoolMessageExt;
     #endregion
     
     static BoolMessage() {
       Descriptor = null;
-      BoolMessageExt = new global::Google.ProtocolBuffers.GeneratedExtensionLite<global::BaseMessage, global::BoolMessage>(
+      BoolMessageExt = new global::Google.ProtocolBuffers.GeneratedExtensionLite<global::Proto.BaseMessage, global::Proto.BoolMessage>(
           "BoolMessage_ext",
-          global::BaseMessage.DefaultInstance,
+          global::Proto.BaseMessage.DefaultInstance,
           null,
-          global::BoolMessage.DefaultInstance,
+          global::Proto.BoolMessage.DefaultInstance,
           null,
           BoolMessageExtFieldNumber,
           global::Google.ProtocolBuffers.Descriptors.FieldType.Message);
@@ -129,7 +129,7 @@ namespace Proto {
 
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
   [global::System.CodeDom.Compiler.GeneratedCodeAttribute("ProtoGen", "2.4.1.473")]
-  public static partial class EventMessage {
+  public partial class EventMessage {
     #region Extension registration
     public static void RegisterAllExtensions(global::Google.ProtocolBuffers.ExtensionRegistry registry) {
       registry.Add(global::Proto.EventMessage.EventMessageExt);
@@ -139,16 +139,16 @@ namespace Proto {
     
     internal static readonly object Descriptor;
     public const int EventMessageExtFieldNumber = 104;
-    public static global::Google.ProtocolBuffers.GeneratedExtensionLite<global::BaseMessage,global::EventMessage> EventMessageExt;
+    public static global::Google.ProtocolBuffers.GeneratedExtensionLite<global::Proto.BaseMessage,global::Proto.EventMessage> EventMessageExt;
     #endregion
     
     static EventMessage() {
       Descriptor = null;
-      EventMessageExt = new global::Google.ProtocolBuffers.GeneratedExtensionLite<global::BaseMessage, global::EventMessage>(
+      EventMessageExt = new global::Google.ProtocolBuffers.GeneratedExtensionLite<global::Proto.BaseMessage, global::Proto.EventMessage>(
           "EventMessage_ext",
-          global::BaseMessage.DefaultInstance,
+          global::Proto.BaseMessage.DefaultInstance,
           null,
-          global::EventMessage.DefaultInstance,
+          global::Proto.EventMessage.DefaultInstance,
           null,
           EventMessageExtFieldNumber,
           global::Google.ProtocolBuffers.Descriptors.FieldType.Message);
@@ -160,7 +160,7 @@ namespace Proto {
 
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
   [global::System.CodeDom.Compiler.GeneratedCodeAttribute("ProtoGen", "2.4.1.473")]
-  public static partial class DoubleMessage {
+  public partial class DoubleMessage {
     #region Extension registration
     public static void RegisterAllExtensions(global::Google.ProtocolBuffers.ExtensionRegistry registry) {
       registry.Add(global::Proto.DoubleMessage.DoubleMessageExt);
@@ -170,16 +170,16 @@ namespace Proto {
     
     internal static readonly object Descriptor;
     public const int DoubleMessageExtFieldNumber = 105;
-    public static global::Google.ProtocolBuffers.GeneratedExtensionLite<global::BaseMessage,global::DoubleMessage> DoubleMessageExt;
+    public static global::Google.ProtocolBuffers.GeneratedExtensionLite<global::Proto.BaseMessage,global::Proto.DoubleMessage> DoubleMessageExt;
     #endregion
     
     static DoubleMessage() {
       Descriptor = null;
-      DoubleMessageExt = new global::Google.ProtocolBuffers.GeneratedExtensionLite<global::BaseMessage, global::DoubleMessage>(
+      DoubleMessageExt = new global::Google.ProtocolBuffers.GeneratedExtensionLite<global::Proto.BaseMessage, global::Proto.DoubleMessage>(
           "DoubleMessage_ext",
-          global::BaseMessage.DefaultInstance,
+          global::Proto.BaseMessage.DefaultInstance,
           null,
-          global::DoubleMessage.DefaultInstance,
+          global::Proto.DoubleMessage.DefaultInstance,
           null,
           DoubleMessageExtFieldNumber,
           global::Google.ProtocolBuffers.Descriptors.FieldType.Message);
@@ -191,7 +191,7 @@ namespace Proto {
 
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
   [global::System.CodeDom.Compiler.GeneratedCodeAttribute("ProtoGen", "2.4.1.473")]
-  public static partial class BaseMessage {
+  public partial class BaseMessage {
     #region Extension registration
     public static void RegisterAllExtensions(global::Google.ProtocolBuffers.ExtensionRegistry registry) {
     }
