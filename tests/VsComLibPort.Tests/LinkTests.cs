@@ -1,0 +1,168 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net.Sockets;
+using System.Threading;
+using Xunit;
+
+namespace VsComLibPort.Tests
+{
+    public class LinkTests : IDisposable
+    {
+        private readonly int port = Net.FreePort();
+        private readonly NetworkServer server;
+        private readonly List<NetworkClient> clients = new List<NetworkClient>();
+
+        public LinkTests()
+        {
+            server = new NetworkServer(new ParameterControllerList(), "127.0.0.1", port);
+            Net.Until(() => Net.Listening(port), "the server to listen");
+        }
+
+        public void Dispose()
+        {
+            foreach (NetworkClient client in clients)
+                client.Dispose();
+            server.Dispose();
+        }
+
+        private ParameterController Connect(NetworkClientTypes type, out NetworkClient client)
+        {
+            var list = new ParameterControllerList();
+            client = new NetworkClient();
+            clients.Add(client);
+            var connected = new ManualResetEventSlim();
+            client.ConnectedToServer += (s, e) => connected.Set();
+            client.Initialize("testhost", port, type, list, null);
+
+            Assert.True(client.ConnectToServer("127.0.0.1", port));
+            Assert.True(connected.Wait(5000), "ConnectedToServer did not fire");
+            return list.getMainValueController(client);
+        }
+
+        private static bool Holds(ParameterController controller, string name, object value)
+        {
+            if (!controller.testIfParameterExists(name))
+                return false;
+            object held = controller.getParameterReference(name).getValue();
+            if (value is ListType expected)
+                return held is ListType list && expected.OrderBy(e => e.Key).SequenceEqual(list.OrderBy(e => e.Key));
+            return value.Equals(held);
+        }
+
+        private static Parameter Make(string kind, string name, int seed)
+        {
+            switch (kind)
+            {
+                case "int": return new Parameter(name, seed);
+                case "string": return new Parameter(name, "text" + seed);
+                case "bool": return new Parameter(name, seed % 2 == 0);
+                case "double": return new Parameter(name, seed + 0.25);
+                default:
+                    var list = new ListType();
+                    list["Count"] = seed;
+                    list["On"] = true;
+                    list["Rate"] = 1.5;
+                    list["Label"] = "entry" + seed;
+                    return new Parameter(name, list);
+            }
+        }
+
+        [Fact]
+        public void Handshake_GivesClientIdAndRaisesConnectedToServer()
+        {
+            var list = new ParameterControllerList();
+            var client = new NetworkClient();
+            clients.Add(client);
+            var connected = new ManualResetEventSlim();
+            client.ConnectedToServer += (s, e) => connected.Set();
+            client.Initialize("testhost", port, NetworkClientTypes.MASTER_CLIENT_TYPE, list, null);
+
+            Assert.True(client.ConnectToServer("127.0.0.1", port));
+
+            Assert.True(connected.Wait(5000));
+            Assert.Equal(1, list.getMainNetworkController(client).getParameterReference("ClientID").getValue());
+            Assert.Equal(1, server.NumConnectedClients);
+        }
+
+        [Theory]
+        [InlineData("int")]
+        [InlineData("string")]
+        [InlineData("bool")]
+        [InlineData("double")]
+        [InlineData("list")]
+        public void ValueParameter_ArrivesOnTheOtherSide(string kind)
+        {
+            ParameterController clientValues = Connect(NetworkClientTypes.MASTER_CLIENT_TYPE, out _);
+
+            Parameter fromServer = Make(kind, "FromServer", 4);
+            server.ValueParamController.Add(fromServer);
+            Net.Until(() => Holds(clientValues, "FromServer", Make(kind, "x", 4).getValue()), "the server's value at the client");
+
+            clientValues.Add(Make(kind, "FromClient", 7));
+            Net.Until(() => Holds(server.ValueParamController, "FromClient", Make(kind, "x", 7).getValue()), "the client's value at the server");
+        }
+
+        [Fact]
+        public void ChangeFromOneClient_ReachesTheOtherAndNotItsSender()
+        {
+            ParameterController first = Connect(NetworkClientTypes.MASTER_CLIENT_TYPE, out _);
+            ParameterController second = Connect(NetworkClientTypes.DEBUG_CLIENT_TYPE, out _);
+            // Let both clients take in what the second handshake sent them.
+            server.ValueParamController.Add(new Parameter("Barrier", 1));
+            Net.Until(() => Holds(first, "Barrier", 1) && Holds(second, "Barrier", 1), "the barrier at both clients");
+
+            var shared = new Parameter("Shared", 5);
+            int changesAtSender = 0;
+            shared.ValueChanged += (s, e) => Interlocked.Increment(ref changesAtSender);
+            first.Add(shared);
+            shared.setValue(6);
+            Net.Until(() => Holds(second, "Shared", 6), "the change at the other client");
+
+            // Anything echoed to the sender would come before this marker.
+            server.ValueParamController.Add(new Parameter("Marker", true));
+            Net.Until(() => Holds(first, "Marker", true), "the marker at the sender");
+            Assert.Equal(2, changesAtSender);
+            Assert.Equal(1, second.getParameterReference("Shared").LastModifier);
+        }
+
+        [Fact]
+        public void Controllers_RejectNameClashes()
+        {
+            var controller = new ParameterController(null);
+            controller.Add(new Parameter("Rate", 1));
+            Assert.Throws<ArgumentException>(() => controller.Add(new Parameter("Rate", "one")));
+
+            var list = new ParameterControllerList();
+            list.addParameterController("Extra", new ParameterController(null));
+            Assert.Throws<ArgumentException>(() => list.addParameterController("Extra", new ParameterController(null)));
+        }
+
+        [Fact]
+        public void FrameWithImpossibleLength_RaisesCommErrorException()
+        {
+            var error = new ManualResetEventSlim();
+            string message = null;
+            server.CommErrorException += (s, e) => { message = e.message; error.Set(); };
+
+            using (var raw = new TcpClient())
+            {
+                raw.Connect("127.0.0.1", port);
+                // Large header whose 32-bit length reads as -1.
+                raw.GetStream().Write(new byte[] { 0x81, 0xFF, 0xFF, 0xFF, 0xFF }, 0, 5);
+                Assert.True(error.Wait(5000));
+            }
+            Assert.Contains("Invalid message length", message);
+        }
+
+        [Fact]
+        public void Dispose_EndsTheServerQuietly()
+        {
+            server.Dispose();
+
+            Net.Until(() => !Net.Listening(port), "the listener to close");
+            using (var probe = new TcpClient())
+                Assert.Throws<SocketException>(() => probe.Connect("127.0.0.1", port));
+        }
+    }
+}
