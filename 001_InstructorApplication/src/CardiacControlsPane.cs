@@ -5,7 +5,6 @@ using ZalrevelUtil;
 using SimulatorService;
 using Log = ZalrevelUserControlsPublic.Tools.Log;
 using NetClientLib;
-using NetClientLib.Commands;
 
 namespace InstructorApplication
 {

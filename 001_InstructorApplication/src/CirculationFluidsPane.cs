@@ -2,7 +2,7 @@ using ZalrevelUserControlsWPF;
 using ZalrevelUtil;
 using Zalrevel.ManikinCapabilitiesHelper;
 using Zalrevel.ManikinCapabilitiesLib.Enumerations;
-using Zalrevel.ScenarioFileLib.Enumerations;
+using static Zalrevel.ScenarioFileLib.Enumerations;
 using NetClientLib;
 
 namespace InstructorApplication

@@ -2,7 +2,7 @@ using ZalrevelUserControlsWPF;
 using ZalrevelUserControlsWPF.Controls;
 using Zalrevel.ManikinCapabilitiesHelper;
 using Zalrevel.ManikinCapabilitiesLib.Enumerations;
-using Zalrevel.ScenarioFileLib.Enumerations;
+using static Zalrevel.ScenarioFileLib.Enumerations;
 using Lleap.Ui.Base.Bases;
 
 

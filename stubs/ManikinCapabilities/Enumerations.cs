@@ -6,4 +6,10 @@ namespace Zalrevel.ManikinCapabilitiesLib.Enumerations
 
     /// <summary>notDefined asks about any platform.</summary>
     public enum PlatformNameEnum { notDefined, Server }
+
+    /// <summary>Optional simulator features a session's manikin may have.</summary>
+    public enum SimulatorFeaturesEnum { PREGNANT_REPORTING }
+
+    /// <summary>Session modes a pane is meant for; no caller names a member.</summary>
+    public enum SessionModeEnum { }
 }

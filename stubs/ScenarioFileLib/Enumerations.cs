@@ -26,7 +26,9 @@ namespace Zalrevel.ScenarioFileLib
             AuscultationLeftPosteriorWholeLocation, AuscultationBowelLocationPreset,
             AuscultationHeartLocationPreset, AuscultationLeftLungLocationPreset,
             AuscultationRightLungLocationPreset, AuscultationWholeLeftLungLocation,
-            AuscultationWholeRightLungLocation
+            AuscultationWholeRightLungLocation,
+            LEFTPUPIL_SIZE, CAROTID_PULSE, RADIAL_PULSE, MOTION_RESPONSE, CHEST_COMPRESSION, BLEED_RATE,
+            BLEED_SEVERITY, BLEEDVESSEL
         }
 
         public enum PulseEnum { Normal, Absent, Weak, Strong }

@@ -20,10 +20,22 @@ namespace NetClientLib
 
         public double easyGetDouble(string key, string location) => Convert.ToDouble(Setting(key));
 
+        /// <summary>The connection to the simulator; the stand-in server runs in this process.</summary>
+        public INetClient Connect() => new ServerConnection();
+
+        private sealed class ServerConnection : INetClient
+        {
+        }
+
         private static object Setting(string key)
         {
             var variable = ParameterServer.Instance.Find(ParameterServer.ProfileList, key) ?? throw new KeyNotFoundException($"No profile setting {key}");
             return variable.Value;
         }
+    }
+
+    /// <summary>A connection to the simulator, handed on to the panes.</summary>
+    public interface INetClient
+    {
     }
 }

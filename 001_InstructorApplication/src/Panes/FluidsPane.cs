@@ -1,7 +1,7 @@
 using System.Windows;
 
 using Zalrevel.ManikinCapabilitiesHelper;
-using Zalrevel.ScenarioFileLib.Enumerations;
+using static Zalrevel.ScenarioFileLib.Enumerations;
 
 using ZalrevelUserControlsWPF;
 

@@ -1,0 +1,85 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Linq;
+using System.Windows;
+using NetClientLib;
+using Xceed.Wpf.AvalonDock;
+using Xceed.Wpf.AvalonDock.Layout;
+using Zalrevel.ManikinCapabilitiesLib.Enumerations;
+using ZalrevelUtil;
+
+namespace InstructorApplication
+{
+    /// <summary>
+    /// Creates the panes the session's manikin supports, connects to the simulator and drives the
+    /// panes' parameter lifecycle; offers the saved user layouts for the Layouts menu.
+    /// </summary>
+    internal class MainViewModel
+    {
+        private static MainViewModel current;
+        private readonly DockingManager dockingManager;
+        // The session's optional manikin features; none is known when the application starts.
+        private readonly List<SimulatorFeaturesEnum> features = new List<SimulatorFeaturesEnum>();
+
+        public ObservableCollection<PaneBase> Panes { get; }
+        public List<LayoutItem> Layouts { get; }
+
+        public MainViewModel(DockingManager dockingManager, string userLayoutFolder)
+        {
+            current = this;
+            this.dockingManager = dockingManager;
+            var layoutManager = new LayoutManager(dockingManager, userLayoutFolder);
+            Layouts = layoutManager.GetUserLayoutNames().Select(name => new LayoutItem(layoutManager, name)).ToList();
+
+            var manikinType = SessionManager.get().ManikinType;
+            Panes = new ObservableCollection<PaneBase>(CreatePanes().Where(pane => pane.IsManikinSupported(manikinType, features)));
+            foreach (var pane in Panes)
+                pane.IsVisible = true;
+        }
+
+        /// <summary>
+        /// Every pane of the application; each pane that joins the build is added here.
+        /// </summary>
+        private List<PaneBase> CreatePanes()
+        {
+            var panes = new List<PaneBase>();
+            panes.Add(new CardiacControlsPane());
+            return panes;
+        }
+
+        /// <summary>
+        /// Connects to the simulator, initializes its parameters and sets every pane up.
+        /// </summary>
+        public void Start()
+        {
+            INetClient connection = NetClientManager.sGet().Connect();
+            SimulatorApi.SimulatorApi.Parameters.Initialize();
+            foreach (var container in Panes.OfType<IParameterContainer>())
+            {
+                container.ConnectionObtained(connection);
+                container.SetupParameters();
+                container.UpdateGUIFromCapabilities();
+            }
+        }
+
+        public void PrepareToClose()
+        {
+            foreach (var container in Panes.OfType<IParameterContainer>())
+                container.PrepareToClose();
+        }
+
+        /// <summary>
+        /// Grows the docked size of the pane's place in the layout so that its content fits.
+        /// </summary>
+        public static void GrowComponent(PaneBase pane, Size contentSize)
+        {
+            var anchorable = current?.dockingManager.Layout.Anchorables.FirstOrDefault(a => a.Content == pane);
+            if (anchorable?.Parent is ILayoutPositionableElement place)
+            {
+                place.DockMinWidth = Math.Max(place.DockMinWidth, contentSize.Width);
+                place.DockMinHeight = Math.Max(place.DockMinHeight, contentSize.Height);
+            }
+        }
+    }
+}

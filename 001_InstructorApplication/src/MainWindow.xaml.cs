@@ -1,0 +1,45 @@
+using System;
+using System.ComponentModel;
+using System.IO;
+using System.Windows;
+using System.Windows.Forms.Integration;
+
+namespace InstructorApplication
+{
+    /// <summary>
+    /// The main window: the docking manager showing MainViewModel's panes, and the Layouts menu.
+    /// </summary>
+    public partial class MainWindow : Window
+    {
+        private readonly MainViewModel viewModel;
+
+        public MainWindow()
+        {
+            InitializeComponent();
+            var userLayoutFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "InstructorApplication", "Layouts");
+            viewModel = new MainViewModel(dockingManager, userLayoutFolder);
+            DataContext = viewModel;
+        }
+
+        private void Window_Loaded(object sender, RoutedEventArgs e)
+        {
+            viewModel.Start();
+        }
+
+        private void Window_Closing(object sender, CancelEventArgs e)
+        {
+            viewModel.PrepareToClose();
+        }
+
+        /// <summary>
+        /// WindowsFormsHost.Child is not bindable, so the WinForms pane template hands it the pane's
+        /// control here.
+        /// </summary>
+        private void WinFormsHost_Loaded(object sender, RoutedEventArgs e)
+        {
+            var host = (WindowsFormsHost)sender;
+            if (host.Child == null && host.DataContext is IWinFormsPane pane)
+                host.Child = pane.Control;
+        }
+    }
+}

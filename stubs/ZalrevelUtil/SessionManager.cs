@@ -1,0 +1,18 @@
+// Stand-in for the util library's SessionManager (ZalrevelUtil): holds the running session's manikin
+// type, which the host sets when the session starts.
+using Zalrevel.ManikinCapabilitiesLib.Enumerations;
+
+namespace ZalrevelUtil
+{
+    public class SessionManager
+    {
+        private static readonly SessionManager instance = new SessionManager();
+
+        public static SessionManager get()
+        {
+            return instance;
+        }
+
+        public ManikinNameEnum ManikinType { get; set; }
+    }
+}
