@@ -148,11 +148,27 @@ namespace VsComLibPort.Tests
             using (var raw = new TcpClient())
             {
                 raw.Connect("127.0.0.1", port);
+                // Take the three handshake frames first, so the server's listen thread is done
+                // with this connection before the test ends.
+                NetworkStream stream = raw.GetStream();
+                for (int frame = 0; frame < 3; frame++)
+                {
+                    byte[] header = ReadExactly(stream, 3);
+                    ReadExactly(stream, (header[1] << 8) + header[2] + 2);
+                }
                 // Large header whose 32-bit length reads as -1.
-                raw.GetStream().Write(new byte[] { 0x81, 0xFF, 0xFF, 0xFF, 0xFF }, 0, 5);
+                stream.Write(new byte[] { 0x81, 0xFF, 0xFF, 0xFF, 0xFF }, 0, 5);
                 Assert.True(error.Wait(5000));
             }
             Assert.Contains("Invalid message length", message);
+        }
+
+        private static byte[] ReadExactly(NetworkStream stream, int count)
+        {
+            stream.ReadTimeout = 5000;
+            byte[] bytes = new byte[count];
+            stream.ReadExactly(bytes, 0, count);
+            return bytes;
         }
 
         [Fact]
