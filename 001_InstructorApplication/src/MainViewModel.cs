@@ -45,6 +45,7 @@ namespace InstructorApplication
         {
             var panes = new List<PaneBase>();
             panes.Add(new CardiacControlsPane());
+            panes.Add(new AirwayBreathingPane());
             return panes;
         }
 
