@@ -43,9 +43,10 @@ namespace Xceed.Wpf.AvalonDock.Controls
         protected override void OnIsKeyboardFocusWithinChanged(DependencyPropertyChangedEventArgs e)
         {
             base.OnIsKeyboardFocusWithinChanged(e);
-            IsActive = (bool)e.NewValue;
+            // SetCurrentValue keeps the style's bindings to the model.
+            SetCurrentValue(IsActiveProperty, e.NewValue);
             if (IsActive)
-                IsSelected = true;
+                SetCurrentValue(IsSelectedProperty, true);
         }
     }
 

@@ -26,7 +26,7 @@ namespace Xceed.Wpf.AvalonDock.Layout.Serialization
             foreach (var item in manager.Items)
             {
                 if (manager.ItemContainerGenerator.ContainerFromItem(item) is LayoutItem container)
-                    container.Visibility = shown.Contains(container.ContentId) ? Visibility.Visible : Visibility.Collapsed;
+                    container.SetCurrentValue(UIElement.VisibilityProperty, shown.Contains(container.ContentId) ? Visibility.Visible : Visibility.Collapsed);
             }
         }
     }
