@@ -115,10 +115,9 @@ namespace SimulatorService
             _params.Subscribe(ParameterName.BleedingUpperPortValue, OnBleedingChanged);
             _params.Subscribe(ParameterName.BleedingUpperPortEnabled, OnBleedingChanged);
             _params.Subscribe(ParameterName.BleedingUpperPortBleedingType, OnBleedingChanged);
-            // This is the only subscription that also hands on the initial value, so BleedingChanged
-            // fires once during Initialize, before any other parameter has changed.
-            _params.Subscribe(ParameterName.BleedingUterusBleedingMlPerMinute, OnBleedingChanged);
-            OnBleedingChanged(_params, EventArgs.Empty);
+            // This is the only subscription that asks for the initial value, so BleedingChanged
+            // can fire during Initialize, before any other parameter has changed.
+            _params.Subscribe(ParameterName.BleedingUterusBleedingMlPerMinute, OnBleedingChanged, sendInitialValue: true);
             _params.Subscribe(ParameterName.BleedingBloodLossMl, OnBleedingChanged);
             _params.Subscribe(ParameterName.BleedingBloodTankLossMl, OnBleedingChanged);
             _params.Subscribe(ParameterName.BleedingFilledBloodTankVolumeMl, OnBleedingChanged);

@@ -225,45 +225,45 @@ namespace SimulatorService
         private void Subscribe()
         {
             // Subscribe to all pulse server parameters
-            _params.Subscribe(ParameterName.PulseCentral, OnPulsesChanged, EventType.ValueChanged, false);
+            _params.Subscribe(ParameterName.PulseCentral, OnPulsesChanged, EventType.OnUpdate, false);
             // Every raw and adjusted pulse site routes to the same handler. A site added to the
             // properties and to GetCurrentPulses or GetCurrentAdjustedPulses must also be
             // subscribed here, or changes to it raise no event until some other pulse changes.
-            _params.Subscribe(ParameterName.PulseRightLeg, OnPulsesChanged, EventType.ValueChanged, false);
-            _params.Subscribe(ParameterName.PulseLeftLeg, OnPulsesChanged, EventType.ValueChanged, false);
-            _params.Subscribe(ParameterName.PulseRightFoot, OnPulsesChanged, EventType.ValueChanged, false);
-            _params.Subscribe(ParameterName.PulseLeftFoot, OnPulsesChanged, EventType.ValueChanged, false);
-            _params.Subscribe(ParameterName.PulseRightArm, OnPulsesChanged, EventType.ValueChanged, false);
-            _params.Subscribe(ParameterName.PulseLeftArm, OnPulsesChanged, EventType.ValueChanged, false);
-            _params.Subscribe(ParameterName.PulseRightHand, OnPulsesChanged, EventType.ValueChanged, false);
-            _params.Subscribe(ParameterName.PulseLeftHand, OnPulsesChanged, EventType.ValueChanged, false);
-            _params.Subscribe(ParameterName.PulseFemoral, OnPulsesChanged, EventType.ValueChanged, false);
-            _params.Subscribe(ParameterName.PulseNeck, OnPulsesChanged, EventType.ValueChanged, false);
-            _params.Subscribe(ParameterName.PulseUmbilical, OnPulsesChanged, EventType.ValueChanged, false);
-            _params.Subscribe(ParameterName.PulseCentralLimited, OnPulsesChanged, EventType.ValueChanged, false);
-            _params.Subscribe(ParameterName.PulseRightLegLimited, OnPulsesChanged, EventType.ValueChanged, false);
-            _params.Subscribe(ParameterName.PulseLeftLegLimited, OnPulsesChanged, EventType.ValueChanged, false);
-            _params.Subscribe(ParameterName.PulseRightFootLimited, OnPulsesChanged, EventType.ValueChanged, false);
-            _params.Subscribe(ParameterName.PulseLeftFootLimited, OnPulsesChanged, EventType.ValueChanged, false);
-            _params.Subscribe(ParameterName.PulseRightArmLimited, OnPulsesChanged, EventType.ValueChanged, false);
-            _params.Subscribe(ParameterName.PulseLeftArmLimited, OnPulsesChanged, EventType.ValueChanged, false);
-            _params.Subscribe(ParameterName.PulseRightHandLimited, OnPulsesChanged, EventType.ValueChanged, false);
-            _params.Subscribe(ParameterName.PulseLeftHandLimited, OnPulsesChanged, EventType.ValueChanged, false);
-            _params.Subscribe(ParameterName.PulseFemoralLimited, OnPulsesChanged, EventType.ValueChanged, false);
-            _params.Subscribe(ParameterName.PulseNeckLimited, OnPulsesChanged, EventType.ValueChanged, false);
-            _params.Subscribe(ParameterName.PulseUmbilicalLimited, OnPulsesChanged, EventType.ValueChanged, false);
+            _params.Subscribe(ParameterName.PulseRightLeg, OnPulsesChanged, EventType.OnUpdate, false);
+            _params.Subscribe(ParameterName.PulseLeftLeg, OnPulsesChanged, EventType.OnUpdate, false);
+            _params.Subscribe(ParameterName.PulseRightFoot, OnPulsesChanged, EventType.OnUpdate, false);
+            _params.Subscribe(ParameterName.PulseLeftFoot, OnPulsesChanged, EventType.OnUpdate, false);
+            _params.Subscribe(ParameterName.PulseRightArm, OnPulsesChanged, EventType.OnUpdate, false);
+            _params.Subscribe(ParameterName.PulseLeftArm, OnPulsesChanged, EventType.OnUpdate, false);
+            _params.Subscribe(ParameterName.PulseRightHand, OnPulsesChanged, EventType.OnUpdate, false);
+            _params.Subscribe(ParameterName.PulseLeftHand, OnPulsesChanged, EventType.OnUpdate, false);
+            _params.Subscribe(ParameterName.PulseFemoral, OnPulsesChanged, EventType.OnUpdate, false);
+            _params.Subscribe(ParameterName.PulseNeck, OnPulsesChanged, EventType.OnUpdate, false);
+            _params.Subscribe(ParameterName.PulseUmbilical, OnPulsesChanged, EventType.OnUpdate, false);
+            _params.Subscribe(ParameterName.PulseCentralLimited, OnPulsesChanged, EventType.OnUpdate, false);
+            _params.Subscribe(ParameterName.PulseRightLegLimited, OnPulsesChanged, EventType.OnUpdate, false);
+            _params.Subscribe(ParameterName.PulseLeftLegLimited, OnPulsesChanged, EventType.OnUpdate, false);
+            _params.Subscribe(ParameterName.PulseRightFootLimited, OnPulsesChanged, EventType.OnUpdate, false);
+            _params.Subscribe(ParameterName.PulseLeftFootLimited, OnPulsesChanged, EventType.OnUpdate, false);
+            _params.Subscribe(ParameterName.PulseRightArmLimited, OnPulsesChanged, EventType.OnUpdate, false);
+            _params.Subscribe(ParameterName.PulseLeftArmLimited, OnPulsesChanged, EventType.OnUpdate, false);
+            _params.Subscribe(ParameterName.PulseRightHandLimited, OnPulsesChanged, EventType.OnUpdate, false);
+            _params.Subscribe(ParameterName.PulseLeftHandLimited, OnPulsesChanged, EventType.OnUpdate, false);
+            _params.Subscribe(ParameterName.PulseFemoralLimited, OnPulsesChanged, EventType.OnUpdate, false);
+            _params.Subscribe(ParameterName.PulseNeckLimited, OnPulsesChanged, EventType.OnUpdate, false);
+            _params.Subscribe(ParameterName.PulseUmbilicalLimited, OnPulsesChanged, EventType.OnUpdate, false);
             // Silence and rules each get their own handler, so their events carry only the single
             // bool and never trigger a pulse snapshot.
-            _params.Subscribe(ParameterName.PulseSilence, OnSilencePulsesChanged, EventType.ValueChanged, false);
-            _params.Subscribe(ParameterName.PulseRulesEnabled, OnPulseRulesChanged, EventType.ValueChanged, false);
+            _params.Subscribe(ParameterName.PulseSilence, OnSilencePulsesChanged, EventType.OnUpdate, false);
+            _params.Subscribe(ParameterName.PulseRulesEnabled, OnPulseRulesChanged, EventType.OnUpdate, false);
             // All three capillary refill parameters share one handler, so a change to any of them
             // raises CapillaryRefillChanged with all three current values together.
-            _params.Subscribe(ParameterName.CapillaryRefillTimeEnabled, OnCapillaryRefillChanged, EventType.ValueChanged, false);
-            _params.Subscribe(ParameterName.CapillaryRefillTimeSternumSeconds, OnCapillaryRefillChanged, EventType.ValueChanged, false);
-            _params.Subscribe(ParameterName.CapillaryRefillTimeLeftHandSeconds, OnCapillaryRefillChanged, EventType.ValueChanged, false);
+            _params.Subscribe(ParameterName.CapillaryRefillTimeEnabled, OnCapillaryRefillChanged, EventType.OnUpdate, false);
+            _params.Subscribe(ParameterName.CapillaryRefillTimeSternumSeconds, OnCapillaryRefillChanged, EventType.OnUpdate, false);
+            _params.Subscribe(ParameterName.CapillaryRefillTimeLeftHandSeconds, OnCapillaryRefillChanged, EventType.OnUpdate, false);
             // Heart rate is read from the model parameter, the same one the HeartRate property
             // reads, so the event value matches what a caller reading HeartRate would see.
-            _params.Subscribe(ParameterName.HeartRateModel, OnHeartRateChanged, EventType.ValueChanged, false);
+            _params.Subscribe(ParameterName.HeartRateModel, OnHeartRateChanged, EventType.OnUpdate, false);
         }
 
         #endregion

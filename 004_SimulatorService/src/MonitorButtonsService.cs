@@ -355,9 +355,9 @@ namespace SimulatorService
 
             // The extra arguments apply only to these optional parameters, matching the Has*
             // checks.
-            parameters.Subscribe(ParameterName.Metronome, OnMetronomeChanged, EventType.ValueChanged, true);
-            parameters.Subscribe(ParameterName.DefibMonitorVolume, OnDefibVolumeChanged, EventType.ValueChanged, true);
-            parameters.Subscribe(ParameterName.PmCprFeedbackShown, OnCprFeedbackChanged, EventType.ValueChanged, true);
+            parameters.Subscribe(ParameterName.Metronome, OnMetronomeChanged, EventType.OnChange, true);
+            parameters.Subscribe(ParameterName.DefibMonitorVolume, OnDefibVolumeChanged, EventType.OnChange, true);
+            parameters.Subscribe(ParameterName.PmCprFeedbackShown, OnCprFeedbackChanged, EventType.OnChange, true);
         }
 
         #endregion

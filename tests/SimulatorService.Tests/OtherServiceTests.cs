@@ -189,6 +189,8 @@ namespace SimulatorService.Tests
 
     public class UterusServiceTests
     {
+        private readonly ISimulatorParameters p = Sim.Parameters;
+
         [Fact]
         public void MassageResponseRoundTripsThroughUterusChanged()
         {
@@ -200,7 +202,7 @@ namespace SimulatorService.Tests
             service.SetUterusMassageResponse(UterusMassageResponseEnum.Contracts);
 
             Assert.Equal(UterusMassageResponseEnum.Contracts, last.UterusMassageResponse);
-            Assert.Equal(UterusMassageResponseEnum.Contracts, service.UterusMassageResponse);
+            Assert.Equal("Contracts", p.ReadString(ParameterName.PregnantUterusMassageResponse));
         }
 
         [Fact]
