@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows;
+using InstructorApplication.Misc;
 using NetClientLib;
 using Xceed.Wpf.AvalonDock;
 using Xceed.Wpf.AvalonDock.Layout;
@@ -21,6 +22,8 @@ namespace InstructorApplication
         private readonly DockingManager dockingManager;
         // The session's optional manikin features; none is known when the application starts.
         private readonly List<SimulatorFeaturesEnum> features = new List<SimulatorFeaturesEnum>();
+        // Mirrors the manikin's hardware statistics once the connection is obtained.
+        private readonly HardwareStatisticsCollector hardwareStatisticsCollector = new HardwareStatisticsCollector();
 
         public ObservableCollection<PaneBase> Panes { get; }
         public List<LayoutItem> Layouts { get; }
@@ -56,6 +59,7 @@ namespace InstructorApplication
         {
             INetClient connection = NetClientManager.sGet().Connect();
             SimulatorApi.SimulatorApi.Parameters.Initialize();
+            hardwareStatisticsCollector.ConnectionObtained(connection);
             foreach (var container in Panes.OfType<IParameterContainer>())
             {
                 container.ConnectionObtained(connection);

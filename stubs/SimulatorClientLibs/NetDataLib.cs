@@ -15,5 +15,27 @@ namespace NetDataLib
         {
             Trace.TraceWarning(exception.ToString());
         }
+
+        public void reportException(Exception exception, string message)
+        {
+            Trace.TraceWarning(message + ": " + exception);
+        }
+
+        /// <summary>Reports the message when the condition does not hold.</summary>
+        public void reportAssert(bool condition, string message)
+        {
+            if (!condition)
+                Trace.TraceWarning("Assertion failed: " + message);
+        }
+
+        public void reportError(string message)
+        {
+            Trace.TraceError(message);
+        }
+
+        public void addDataToLocalLog(string message)
+        {
+            Trace.TraceInformation(message);
+        }
     }
 }

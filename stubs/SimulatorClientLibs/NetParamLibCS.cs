@@ -10,7 +10,10 @@ namespace NetParamLibCS
     public enum ParameterType
     {
         VARIABLE,
-        DOC_VARIABLE
+        DOC_VARIABLE,
+        // Doc variables named by their kind: a string value and an event.
+        PT_STRING,
+        Event
     }
 
     public sealed class ParameterMaker

@@ -14,5 +14,14 @@ namespace ZalrevelUtil
         }
 
         public ManikinNameEnum ManikinType { get; set; }
+
+        /// <summary>
+        /// The name of the parameter list that this application works on for the given base list; the
+        /// instructor application works on the base list itself.
+        /// </summary>
+        public static string GetApplicationParameterListName(string name)
+        {
+            return name;
+        }
     }
 }
