@@ -4,11 +4,13 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows;
 using InstructorApplication.Misc;
+using InstructorApplication.Panes;
 using NetClientLib;
 using Xceed.Wpf.AvalonDock;
 using Xceed.Wpf.AvalonDock.Layout;
 using Zalrevel.ManikinCapabilitiesLib.Enumerations;
 using ZalrevelUtil;
+using ZalrevelUserControlsWPF.InputDialogPanel;
 
 namespace InstructorApplication
 {
@@ -49,6 +51,10 @@ namespace InstructorApplication
             var panes = new List<PaneBase>();
             panes.Add(new CardiacControlsPane());
             panes.Add(new AirwayBreathingPane());
+            panes.Add(new QCPRLivePane());
+            panes.Add(new QCPRScorePane());
+            panes.Add(new QCPRHistoryPane());
+            panes.Add(new GenericWPFUserControlPane(new InputDialogPanelView(), "InputDialogPanel"));
             return panes;
         }
 

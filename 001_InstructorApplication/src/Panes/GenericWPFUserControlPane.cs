@@ -3,7 +3,6 @@ using ZalrevelUserControlsWPF.InputDialogPanel;
 
 using NetClientLib;
 
-using UnifiedLogLib;
 
 namespace InstructorApplication.Panes
 {

@@ -3,7 +3,6 @@ using ZalrevelUserControlsWPF.QCPR;
 
 using NetClientLib;
 
-using UnifiedLogLib;
 
 namespace InstructorApplication.Panes
 {
