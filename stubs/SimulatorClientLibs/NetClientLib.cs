@@ -1,5 +1,6 @@
 // Stand-in for the simulator client library NetClientLib: the client manager's profile settings,
-// read from the "Profile" list of the stand-in parameter server (ServerVariables.tsv).
+// read from the "Profile" list of the stand-in parameter server (ServerVariables.tsv), and the
+// simulator's session log, which logs every event and comment sent to it.
 using System;
 using System.Collections.Generic;
 using NetParamLibCS;
@@ -26,6 +27,23 @@ namespace NetClientLib
         private sealed class ServerConnection : INetClient
         {
         }
+
+        /// <summary>Raised for each event the simulator logs: every event sent to it is logged.</summary>
+        public event Action<NetRpcLib.EventValue> EventLogged;
+
+        /// <summary>Raised for each comment the simulator logs.</summary>
+        public event Action<string> CommentLogged;
+
+        public void eventOccurred(NetRpcLib.EventValue value) => EventLogged?.Invoke(value);
+
+        /// <summary>A checkable event is logged like any other; the key names its check box.</summary>
+        public void eventChecked(int key, NetRpcLib.EventValue value) => eventOccurred(value);
+
+        public void drugEventOccurred(NetRpcLib.UnifiedDrugAdministration drug) => eventOccurred(new NetRpcLib.EventValue { eventId = drug.drugEvent });
+
+        public void drugEventChecked(int key, NetRpcLib.UnifiedDrugAdministration drug) => drugEventOccurred(drug);
+
+        public void commentOccurred(string comment) => CommentLogged?.Invoke(comment);
 
         private static object Setting(string key)
         {
