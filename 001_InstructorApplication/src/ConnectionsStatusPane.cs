@@ -4,8 +4,6 @@ using ZalrevelUserControlsWPF;
 using ZalrevelUserControlsWPF.Manikin_PC_Status;
 using ZalrevelUtil;
 using NetClientLib;
-using NetClientLib.Commands;
-using ScenarioFile;
 
 namespace InstructorApplication
 {

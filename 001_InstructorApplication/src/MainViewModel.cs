@@ -51,6 +51,16 @@ namespace InstructorApplication
             var panes = new List<PaneBase>();
             panes.Add(new CardiacControlsPane());
             panes.Add(new AirwayBreathingPane());
+            panes.Add(new CirculationBleedingPane());
+            panes.Add(new CirculationFluidsPane());
+            panes.Add(new CirculationAndFluidsStatusPane());
+            if (FluidsPane.HasSimulatorFluids())
+                panes.Add(new FluidsPane());
+            panes.Add(new MonitorButtonsPane());
+            panes.Add(new ConnectionsStatusPane());
+            panes.Add(new LocalPCStatusPane());
+            panes.Add(new ManikinStatusPane());
+            panes.Add(new ThemeControlPane());
             panes.Add(new QCPRLivePane());
             panes.Add(new QCPRScorePane());
             panes.Add(new QCPRHistoryPane());

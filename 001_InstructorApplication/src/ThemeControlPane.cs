@@ -2,7 +2,6 @@ using System.Windows.Controls;
 using NetClientLib;
 using ZalrevelUtil;
 using ZalrevelUserControlsWPF.ThemeView;
-using ZalrevelUtil.IniFiles;
 
 namespace InstructorApplication
 {

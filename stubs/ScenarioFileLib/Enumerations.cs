@@ -28,7 +28,8 @@ namespace Zalrevel.ScenarioFileLib
             AuscultationRightLungLocationPreset, AuscultationWholeLeftLungLocation,
             AuscultationWholeRightLungLocation,
             LEFTPUPIL_SIZE, CAROTID_PULSE, RADIAL_PULSE, MOTION_RESPONSE, CHEST_COMPRESSION, BLEED_RATE,
-            BLEED_SEVERITY, BLEEDVESSEL
+            BLEED_SEVERITY, BLEEDVESSEL,
+            Blood, PleuraDischarge, ChestSecretion, GastricPumpFluid, ValpoFluid, ValpoInhalation, Serum
         }
 
         public enum PulseEnum { Normal, Absent, Weak, Strong }

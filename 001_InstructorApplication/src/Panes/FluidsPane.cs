@@ -7,7 +7,6 @@ using ZalrevelUserControlsWPF;
 
 using NetClientLib;
 
-using UnifiedLogLib;
 using AllResponsesEnum=Zalrevel.ScenarioFileLib.Enumerations.AllResponsesEnum;
 
 namespace InstructorApplication.Panes
