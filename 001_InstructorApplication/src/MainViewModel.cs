@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows;
 using InstructorApplication.Misc;
 using InstructorApplication.Panes;
+using Lleap.EventHub.Handler.Services.LleapEventHubHandler;
 using NetClientLib;
 using Xceed.Wpf.AvalonDock;
 using Xceed.Wpf.AvalonDock.Layout;
@@ -26,6 +27,10 @@ namespace InstructorApplication
         private readonly List<SimulatorFeaturesEnum> features = new List<SimulatorFeaturesEnum>();
         // Mirrors the manikin's hardware statistics once the connection is obtained.
         private readonly HardwareStatisticsCollector hardwareStatisticsCollector = new HardwareStatisticsCollector();
+        // Handed to the dialogs and panes that take the event hub.
+        private readonly LleapEventHubHandlerService eventHubService = new LleapEventHubHandlerService();
+        // The WinForms parent of the panes that host native components (patient monitor, prediction).
+        private readonly System.Windows.Forms.Form parentForm = new System.Windows.Forms.Form();
 
         public ObservableCollection<PaneBase> Panes { get; }
         public List<LayoutItem> Layouts { get; }
@@ -41,6 +46,22 @@ namespace InstructorApplication
             Panes = new ObservableCollection<PaneBase>(CreatePanes().Where(pane => pane.IsManikinSupported(manikinType, features)));
             foreach (var pane in Panes)
                 pane.IsVisible = true;
+            Messenger.Subscribe<EventEnum>(OnMessage);
+        }
+
+        /// <summary>
+        /// Carries out the application's messages: AddComment shows the comment dialog.
+        /// </summary>
+        private void OnMessage(EventEnum message)
+        {
+            if (message == EventEnum.AddComment)
+            {
+                using (var dialog = new AddCommentDialog(eventHubService))
+                {
+                    dialog.Shown += (sender, e) => dialog.FocusTextBox();
+                    dialog.ShowDialog();
+                }
+            }
         }
 
         /// <summary>
@@ -51,6 +72,10 @@ namespace InstructorApplication
             var panes = new List<PaneBase>();
             panes.Add(new CardiacControlsPane());
             panes.Add(new AirwayBreathingPane());
+            panes.Add(new SessionControlPane());
+            panes.Add(new StatePane());
+            panes.Add(new EventsViewPane());
+            panes.Add(new SessionLogPane());
             panes.Add(new CirculationBleedingPane());
             panes.Add(new CirculationFluidsPane());
             panes.Add(new CirculationAndFluidsStatusPane());
@@ -65,6 +90,8 @@ namespace InstructorApplication
             panes.Add(new QCPRScorePane());
             panes.Add(new QCPRHistoryPane());
             panes.Add(new GenericWPFUserControlPane(new InputDialogPanelView(), "InputDialogPanel"));
+            panes.Add(new PatientMonitorPane(parentForm));
+            panes.Add(new PredictionPane(parentForm, eventHubService));
             return panes;
         }
 

@@ -399,8 +399,15 @@ namespace InstructorApplication
             }
         }
 
+        /// <summary>
+        /// Asks for the item's set event, or for its unset event while it is active.
+        /// </summary>
         private void Trigger()
         {
+            if (IsActive)
+                Messenger.Publish(new TriggerEvent { EventId = UnsetEvent, IsUnsetEvent = true });
+            else
+                Messenger.Publish(new TriggerEvent { EventId = SetEvent });
         }
 
         public ICommand TriggerCommand
