@@ -29,8 +29,6 @@ namespace InstructorApplication
         private readonly HardwareStatisticsCollector hardwareStatisticsCollector = new HardwareStatisticsCollector();
         // Handed to the dialogs and panes that take the event hub.
         private readonly LleapEventHubHandlerService eventHubService = new LleapEventHubHandlerService();
-        // The WinForms parent of the panes that host native components (patient monitor, prediction).
-        private readonly System.Windows.Forms.Form parentForm = new System.Windows.Forms.Form();
 
         public ObservableCollection<PaneBase> Panes { get; }
         public List<LayoutItem> Layouts { get; }
@@ -90,8 +88,6 @@ namespace InstructorApplication
             panes.Add(new QCPRScorePane());
             panes.Add(new QCPRHistoryPane());
             panes.Add(new GenericWPFUserControlPane(new InputDialogPanelView(), "InputDialogPanel"));
-            panes.Add(new PatientMonitorPane(parentForm));
-            panes.Add(new PredictionPane(parentForm, eventHubService));
             return panes;
         }
 
