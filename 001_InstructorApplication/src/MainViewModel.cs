@@ -29,9 +29,13 @@ namespace InstructorApplication
         private readonly HardwareStatisticsCollector hardwareStatisticsCollector = new HardwareStatisticsCollector();
         // Handed to the dialogs and panes that take the event hub.
         private readonly LleapEventHubHandlerService eventHubService = new LleapEventHubHandlerService();
+        // The WinForms parent of the panes that host native components (patient monitor, prediction).
+        private readonly System.Windows.Forms.Form parentForm = new System.Windows.Forms.Form();
 
         public ObservableCollection<PaneBase> Panes { get; }
         public List<LayoutItem> Layouts { get; }
+        // The menu entry that opens the patient monitor's setup editor.
+        public RelayCommand PatientMonitorSetupCommand { get; } = new RelayCommand(p => Messenger.Publish(EventEnum.PatientMonitorSetup), null);
 
         public MainViewModel(DockingManager dockingManager, string userLayoutFolder)
         {
@@ -88,6 +92,8 @@ namespace InstructorApplication
             panes.Add(new QCPRScorePane());
             panes.Add(new QCPRHistoryPane());
             panes.Add(new GenericWPFUserControlPane(new InputDialogPanelView(), "InputDialogPanel"));
+            panes.Add(new PatientMonitorPane(parentForm));
+            panes.Add(new PredictionPane(parentForm, eventHubService));
             return panes;
         }
 

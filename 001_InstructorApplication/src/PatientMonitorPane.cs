@@ -10,7 +10,6 @@ using NetParamLibCS;
 using Zalrevel.ScenarioFileLib;
 using Zalrevel.ManikinCapabilitiesHelper;
 using System.Windows;
-using Lleap.EventHub.Handler.Models;
 
 namespace InstructorApplication
 {

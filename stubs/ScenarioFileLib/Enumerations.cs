@@ -29,7 +29,8 @@ namespace Zalrevel.ScenarioFileLib
             AuscultationWholeRightLungLocation,
             LEFTPUPIL_SIZE, CAROTID_PULSE, RADIAL_PULSE, MOTION_RESPONSE, CHEST_COMPRESSION, BLEED_RATE,
             BLEED_SEVERITY, BLEEDVESSEL,
-            Blood, PleuraDischarge, ChestSecretion, GastricPumpFluid, ValpoFluid, ValpoInhalation, Serum
+            Blood, PleuraDischarge, ChestSecretion, GastricPumpFluid, ValpoFluid, ValpoInhalation, Serum,
+            CyanosisLegend
         }
 
         public enum PulseEnum { Normal, Absent, Weak, Strong }
