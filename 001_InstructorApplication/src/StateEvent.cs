@@ -131,6 +131,10 @@ namespace InstructorApplication
                 // DisplayName is raised along with Image, so bindings on the name also refresh
                 // when the icon changes.
                 NotifyPropertyChanged(() => DisplayName);
+                // The icons are read from Image, so they change with it.
+                NotifyPropertyChanged(() => ImageStarting);
+                NotifyPropertyChanged(() => ImageActive);
+                NotifyPropertyChanged(() => ImageInactive);
             }
         }
 
@@ -355,7 +359,7 @@ namespace InstructorApplication
                 NotifyPropertyChanged(() => IsNotFadingOut);
             }
         }
-        public bool IsNotFadingOut => isNotFadingOut;
+        public bool IsNotFadingOut => !isFadingOut;
 
         public bool IsExcluded
         {
@@ -365,8 +369,7 @@ namespace InstructorApplication
                 if (isExcluded == value) return;
                 isExcluded = value;
                 NotifyPropertyChanged(() => IsExcluded);
-                // IsVisible is raised here while its stored value stays as it is, so bindings just
-                // read it again.
+                // An excluded event is not visible, so IsVisible changes with it.
                 NotifyPropertyChanged(() => IsVisible);
             }
         }
@@ -387,10 +390,10 @@ namespace InstructorApplication
                 NotifyPropertyChanged(() => IsNotActive);
             }
         }
-        public bool IsNotActive => isNotActive;
+        public bool IsNotActive => !isActive;
         public bool IsVisible
         {
-            get => isVisible;
+            get => isVisible && !isExcluded;
             set
             {
                 if (isVisible == value) return;
