@@ -7,10 +7,12 @@ using InstructorApplication.Misc;
 using InstructorApplication.Panes;
 using Lleap.EventHub.Handler.Services.LleapEventHubHandler;
 using NetClientLib;
+using PluginServicesProvider;
 using Xceed.Wpf.AvalonDock;
 using Xceed.Wpf.AvalonDock.Layout;
 using Zalrevel.ManikinCapabilitiesLib.Enumerations;
 using ZalrevelUtil;
+using ZalrevelUserControls;
 using ZalrevelUserControlsWPF.InputDialogPanel;
 
 namespace InstructorApplication
@@ -37,9 +39,13 @@ namespace InstructorApplication
         // The menu entry that opens the patient monitor's setup editor.
         public RelayCommand PatientMonitorSetupCommand { get; } = new RelayCommand(p => Messenger.Publish(EventEnum.PatientMonitorSetup), null);
 
-        public MainViewModel(DockingManager dockingManager, string userLayoutFolder)
+        // The add-ins the host hands in, by name; each is docked in a PluginPane.
+        private readonly IDictionary<string, IPlugin> plugins;
+
+        public MainViewModel(DockingManager dockingManager, string userLayoutFolder, IDictionary<string, IPlugin> plugins = null)
         {
             current = this;
+            this.plugins = plugins ?? new Dictionary<string, IPlugin>();
             this.dockingManager = dockingManager;
             var layoutManager = new LayoutManager(dockingManager, userLayoutFolder);
             Layouts = layoutManager.GetUserLayoutNames().Select(name => new LayoutItem(layoutManager, name)).ToList();
@@ -94,6 +100,9 @@ namespace InstructorApplication
             panes.Add(new GenericWPFUserControlPane(new InputDialogPanelView(), "InputDialogPanel"));
             panes.Add(new PatientMonitorPane(parentForm));
             panes.Add(new PredictionPane(parentForm, eventHubService));
+            panes.Add(new GenericUserControlPane(new CommentControl { Name = "Comment" }));
+            foreach (var plugin in plugins)
+                panes.Add(new PluginPane(plugin.Value, plugin.Key));
             return panes;
         }
 

@@ -2,6 +2,7 @@
 // of its dockable controls, holding the look and docking settings the hosts give it.
 using System.Drawing;
 using System.Windows.Forms;
+using NetClientLib;
 
 namespace ZalrevelUserControls
 {
@@ -39,6 +40,24 @@ namespace ZalrevelUserControls
         {
             get => !Enabled;
             set => Enabled = !value;
+        }
+
+        // The session steps a host drives a docked control through; a control that works on the
+        // simulator's parameters overrides them.
+        public virtual void ConnectionObtained(INetClient connection)
+        {
+        }
+
+        public virtual void SetupParameters()
+        {
+        }
+
+        public virtual void PrepareToClose()
+        {
+        }
+
+        public virtual void UpdateGUIFromCapabilities()
+        {
         }
     }
 }
