@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows;
+using CtgGUI;
 using InstructorApplication.Misc;
 using InstructorApplication.Panes;
 using Lleap.EventHub.Handler.Services.LleapEventHubHandler;
@@ -33,6 +34,9 @@ namespace InstructorApplication
         private readonly LleapEventHubHandlerService eventHubService = new LleapEventHubHandlerService();
         // The WinForms parent of the panes that host native components (patient monitor, prediction).
         private readonly System.Windows.Forms.Form parentForm = new System.Windows.Forms.Form();
+        // The CTG library and the sound control that the obstetrics view and the CTG options share.
+        private readonly CtgLibraryViewModel ctgLibrary = new CtgLibraryViewModel();
+        private readonly ISoundControl soundControl = new SoundControl();
 
         public ObservableCollection<PaneBase> Panes { get; }
         public List<LayoutItem> Layouts { get; }
@@ -101,6 +105,8 @@ namespace InstructorApplication
             panes.Add(new PatientMonitorPane(parentForm));
             panes.Add(new PredictionPane(parentForm, eventHubService));
             panes.Add(new GenericUserControlPane(new CommentControl { Name = "Comment" }));
+            panes.Add(new ObstetricsViewPane(ctgLibrary, soundControl));
+            panes.Add(new CtgOptionsPane(ctgLibrary, soundControl));
             foreach (var plugin in plugins)
                 panes.Add(new PluginPane(plugin.Value, plugin.Key));
             return panes;

@@ -79,12 +79,11 @@ namespace InstructorApplication
         }
 
         /// <summary>
-        /// Uses the field, so it throws if neither ViewModel nor CreateUserControl has been used
-        /// first.
+        /// Goes through ViewModel, so the view model and the content are made on the first setup.
         /// </summary>
         public void SetupParameters()
         {
-            viewModel.SetupParameters();
+            ViewModel.SetupParameters();
         }
 
         public void PrepareToClose()
