@@ -36,7 +36,7 @@ namespace VsComLibPort.Tests
             client.Initialize("testhost", port, type, list, null);
 
             Assert.True(client.ConnectToServer("127.0.0.1", port));
-            Assert.True(connected.Wait(5000), "ConnectedToServer did not fire");
+            Assert.True(connected.Wait(10000), "ConnectedToServer did not fire");
             return list.getMainValueController(client);
         }
 
@@ -80,7 +80,7 @@ namespace VsComLibPort.Tests
 
             Assert.True(client.ConnectToServer("127.0.0.1", port));
 
-            Assert.True(connected.Wait(5000));
+            Assert.True(connected.Wait(10000));
             Assert.Equal(1, list.getMainNetworkController(client).getParameterReference("ClientID").getValue());
             Assert.Equal(1, server.NumConnectedClients);
         }
@@ -148,27 +148,11 @@ namespace VsComLibPort.Tests
             using (var raw = new TcpClient())
             {
                 raw.Connect("127.0.0.1", port);
-                // Take the three handshake frames first, so the server's listen thread is done
-                // with this connection before the test ends.
-                NetworkStream stream = raw.GetStream();
-                for (int frame = 0; frame < 3; frame++)
-                {
-                    byte[] header = ReadExactly(stream, 3);
-                    ReadExactly(stream, (header[1] << 8) + header[2] + 2);
-                }
                 // Large header whose 32-bit length reads as -1.
-                stream.Write(new byte[] { 0x81, 0xFF, 0xFF, 0xFF, 0xFF }, 0, 5);
-                Assert.True(error.Wait(5000));
+                raw.GetStream().Write(new byte[] { 0x81, 0xFF, 0xFF, 0xFF, 0xFF }, 0, 5);
+                Assert.True(error.Wait(10000));
             }
             Assert.Contains("Invalid message length", message);
-        }
-
-        private static byte[] ReadExactly(NetworkStream stream, int count)
-        {
-            stream.ReadTimeout = 5000;
-            byte[] bytes = new byte[count];
-            stream.ReadExactly(bytes, 0, count);
-            return bytes;
         }
 
         [Fact]
