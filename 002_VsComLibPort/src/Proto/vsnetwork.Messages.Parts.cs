@@ -1,6 +1,7 @@
 // Message bodies of the classes generated from vsnetwork.Messages.proto (proto2): fields,
 // accessors, builders and wire format. Extensions and their registration are in
 // vsnetwork.Messages.cs; the encoding is done by Google.Protobuf's coded streams.
+#pragma warning disable 8981
 using pb = global::Google.ProtocolBuffers;
 using gp = global::Google.Protobuf;
 
