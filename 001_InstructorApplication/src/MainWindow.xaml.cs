@@ -19,10 +19,7 @@ namespace InstructorApplication
             var userLayoutFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "InstructorApplication", "Layouts");
             viewModel = new MainViewModel(dockingManager, userLayoutFolder);
             DataContext = viewModel;
-        }
-
-        private void Window_Loaded(object sender, RoutedEventArgs e)
-        {
+            // Before the first layout, so that the pane templates find each pane's content.
             viewModel.Start();
         }
 
