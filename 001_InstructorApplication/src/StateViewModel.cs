@@ -17,18 +17,12 @@ namespace InstructorApplication
     {
         public const string DataFile = "StateEvents.xml";
 
-        private bool subscribed;
-
         public ObservableCollection<StateEvent> StateEvents { get; }
 
         public event Action Attention;
         public event Action StopAttention;
 
         public bool IsPaused { get; set; }
-
-        /// <summary>The size of the view, as it last reported it.</summary>
-        public double ViewWidth { get; private set; }
-        public double ViewHeight { get; private set; }
 
         public StateViewModel()
         {
@@ -44,16 +38,12 @@ namespace InstructorApplication
 
         public void SetupParameters()
         {
-            if (subscribed)
-                return;
-            subscribed = true;
             NetClientManager.sGet().EventLogged += EventLogged;
         }
 
         public void PrepareToClose()
         {
             NetClientManager.sGet().EventLogged -= EventLogged;
-            subscribed = false;
             foreach (var stateEvent in StateEvents)
                 stateEvent.StopFadeout();
         }
@@ -64,10 +54,11 @@ namespace InstructorApplication
                 stateEvent.UpdateGUIFromCompatibility();
         }
 
+        /// <summary>
+        /// The view's ItemsControl lays the events out, so its size changes nothing here.
+        /// </summary>
         public void Resize(bool force, double width, double height)
         {
-            ViewWidth = width;
-            ViewHeight = height;
         }
 
         private void EventLogged(NetRpcLib.EventValue value)

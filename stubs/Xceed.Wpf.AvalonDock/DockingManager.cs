@@ -1,5 +1,5 @@
 // Stand-in for the docking library's DockingManager (Xceed.Wpf.AvalonDock): shows each item of
-// AnchorablesSource in a LayoutAnchorableItem, in its own pane of the layout, styled and templated by
+// AnchorablesSource in a LayoutItem, in its own pane of the layout, styled and templated by
 // the given selectors; the update strategy may place an anchorable itself.
 using System.Collections;
 using System.Windows;
@@ -26,9 +26,7 @@ namespace Xceed.Wpf.AvalonDock
         public StyleSelector LayoutItemContainerStyleSelector { get; set; }
         public DataTemplateSelector LayoutItemTemplateSelector { get; set; }
 
-        protected override DependencyObject GetContainerForItemOverride() => new LayoutAnchorableItem();
-
-        protected override bool IsItemItsOwnContainerOverride(object item) => item is LayoutItem;
+        protected override DependencyObject GetContainerForItemOverride() => new LayoutItem();
 
         protected override void PrepareContainerForItemOverride(DependencyObject element, object item)
         {

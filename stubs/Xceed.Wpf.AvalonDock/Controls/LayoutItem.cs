@@ -1,14 +1,13 @@
 // Stand-in for the docking library's LayoutItem (Xceed.Wpf.AvalonDock.Controls): the framed view of one
 // anchorable. Its Model is the anchorable's content; styles bind Title, ContentId, IsSelected,
 // IsActive and Visibility to it. The frame keeps the minimum size of the anchorable's pane.
-using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
 using Xceed.Wpf.AvalonDock.Layout;
 
 namespace Xceed.Wpf.AvalonDock.Controls
 {
-    public abstract class LayoutItem : GroupBox
+    public class LayoutItem : GroupBox
     {
         public static readonly DependencyProperty TitleProperty = DependencyProperty.Register(
             nameof(Title), typeof(string), typeof(LayoutItem),
@@ -28,11 +27,9 @@ namespace Xceed.Wpf.AvalonDock.Controls
         public bool IsActive { get => (bool)GetValue(IsActiveProperty); set => SetValue(IsActiveProperty, value); }
 
         public object Model { get; private set; }
-        public LayoutContent LayoutElement { get; private set; }
 
         internal void Attach(LayoutContent content)
         {
-            LayoutElement = content;
             Model = content.Content;
             Content = content.Content;
             DataContext = this;
@@ -48,9 +45,5 @@ namespace Xceed.Wpf.AvalonDock.Controls
             if (IsActive)
                 SetCurrentValue(IsSelectedProperty, true);
         }
-    }
-
-    public class LayoutAnchorableItem : LayoutItem
-    {
     }
 }

@@ -16,18 +16,7 @@ namespace Xceed.Wpf.AvalonDock.Layout
         double DockMinHeight { get; set; }
     }
 
-    public abstract class LayoutElement : INotifyPropertyChanged
-    {
-        public event PropertyChangedEventHandler PropertyChanged;
-
-        protected void Set<T>(ref T field, T value, [CallerMemberName] string name = null)
-        {
-            field = value;
-            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(name));
-        }
-    }
-
-    public class LayoutRoot : LayoutElement, ILayoutContainer
+    public class LayoutRoot : ILayoutContainer
     {
         public List<LayoutAnchorablePane> Panes { get; } = new List<LayoutAnchorablePane>();
 
@@ -42,16 +31,24 @@ namespace Xceed.Wpf.AvalonDock.Layout
         }
     }
 
-    public class LayoutAnchorablePane : LayoutElement, ILayoutContainer, ILayoutPositionableElement
+    public class LayoutAnchorablePane : ILayoutContainer, ILayoutPositionableElement, INotifyPropertyChanged
     {
         private double dockMinWidth, dockMinHeight;
+
+        public event PropertyChangedEventHandler PropertyChanged;
 
         public List<LayoutAnchorable> Children { get; } = new List<LayoutAnchorable>();
         public double DockMinWidth { get => dockMinWidth; set => Set(ref dockMinWidth, value); }
         public double DockMinHeight { get => dockMinHeight; set => Set(ref dockMinHeight, value); }
+
+        private void Set(ref double field, double value, [CallerMemberName] string name = null)
+        {
+            field = value;
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(name));
+        }
     }
 
-    public abstract class LayoutContent : LayoutElement
+    public abstract class LayoutContent
     {
         public object Content { get; set; }
         public ILayoutContainer Parent { get; internal set; }

@@ -1,5 +1,5 @@
-// Stand-in for the UI base library's WinForms form base (Lleap.Ui.Base.Bases.Forms): a Form that keeps
-// the event hub service it is given.
+// Stand-in for the UI base library's WinForms form base (Lleap.Ui.Base.Bases.Forms): a plain Form built
+// with the event hub service, which the stand-in does not use.
 using System.Windows.Forms;
 using Lleap.EventHub.Handler.Services.LleapEventHubHandler;
 
@@ -7,12 +7,8 @@ namespace Lleap.Ui.Base.Bases.Forms
 {
     public class LleapBaseForm : Form
     {
-        protected LleapEventHubHandlerService EventHubService { get; }
-
         public LleapBaseForm(LleapEventHubHandlerService eventHubService)
         {
-            EventHubService = eventHubService;
-            StartPosition = FormStartPosition.CenterParent;
         }
     }
 }
