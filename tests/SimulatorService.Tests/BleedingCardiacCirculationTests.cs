@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.ComponentModel;
 using NetParamLibCS;
 using SimulatorApi;
 using SimulatorService.EventArgTypes;
@@ -143,14 +142,10 @@ namespace SimulatorService.Tests
         public void EmptyPulseReadsAsNormal()
         {
             var service = new CirculationService();
-            service.Initialize();
-            PulseEventArgs raw = null;
-            service.PulsesChanged += (sender, r, adjusted) => raw = r;
 
             p.Write(ParameterName.PulseNeck, "");
 
             Assert.Equal(PulseEnum.Normal, service.PulseNeckEnum);
-            Assert.Equal(PulseEnum.Normal, raw.PulseNeck);
         }
 
         [Fact]

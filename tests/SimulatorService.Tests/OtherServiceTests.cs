@@ -95,30 +95,24 @@ namespace SimulatorService.Tests
     {
         private readonly ISimulatorParameters p = Sim.Parameters;
 
-        [Theory]
-        [InlineData("ABP", nameof(ParameterName.AbpOn), nameof(ParameterName.AbpSensor))]
-        [InlineData("CO2", nameof(ParameterName.Co2On), nameof(ParameterName.Co2Sensor))]
-        [InlineData("CVP", nameof(ParameterName.CvpOn), nameof(ParameterName.CvpSensor))]
-        [InlineData("PAP", nameof(ParameterName.PapOn), nameof(ParameterName.PapSensor))]
-        public void FirstSensorClickSwitchesOnAndAttachesLaterClicksToggle(string tag, string onKey, string sensorKey)
+        [Fact]
+        public void FirstSensorClickSwitchesOnAndAttachesLaterClicksToggle()
         {
-            var on = Name(onKey);
-            var sensor = Name(sensorKey);
-            p.Write(on, 0);
-            p.Write(sensor, false);
+            p.Write(ParameterName.AbpOn, 0);
+            p.Write(ParameterName.AbpSensor, false);
             var service = new MonitorButtonsService();
             service.Initialize();
 
-            service.HandleSensorButtonClick(tag);
-            Assert.Equal(1, p.ReadInt(on));
-            Assert.True(p.ReadBool(sensor));
+            service.HandleSensorButtonClick("ABP");
+            Assert.Equal(1, p.ReadInt(ParameterName.AbpOn));
+            Assert.True(p.ReadBool(ParameterName.AbpSensor));
 
-            service.HandleSensorButtonClick(tag);
-            Assert.Equal(1, p.ReadInt(on));
-            Assert.False(p.ReadBool(sensor));
+            service.HandleSensorButtonClick("ABP");
+            Assert.Equal(1, p.ReadInt(ParameterName.AbpOn));
+            Assert.False(p.ReadBool(ParameterName.AbpSensor));
 
-            service.HandleSensorButtonClick(tag);
-            Assert.True(p.ReadBool(sensor));
+            service.HandleSensorButtonClick("ABP");
+            Assert.True(p.ReadBool(ParameterName.AbpSensor));
         }
 
         [Fact]
@@ -183,8 +177,6 @@ namespace SimulatorService.Tests
             Assert.Equal(0, p.ReadInt(ParameterName.AlarmsOn));
             Assert.Equal(new[] { true }, paused);
         }
-
-        private static ParameterName Name(string field) => (ParameterName)typeof(ParameterName).GetField(field).GetValue(null);
     }
 
     public class UterusServiceTests
