@@ -16,7 +16,6 @@ namespace InstructorApplication
         private static PredictionTrendChangeAnalyzer instance;
         private static readonly string[] TrendParameterNames = { "heartRate", "respRate" };
 
-        private readonly LleapEventHubHandlerService eventHubHandlerService;
         private readonly Dictionary<string, double> lastValues = new Dictionary<string, double>();
         private readonly Dictionary<string, int> lastDirections = new Dictionary<string, int>();
         private readonly Dictionary<string, ParameterVariableDouble> trendParameters = new Dictionary<string, ParameterVariableDouble>();
@@ -24,15 +23,10 @@ namespace InstructorApplication
 
         public event EventHandler<NeedAttentionArgs> NeedAttention;
 
-        private PredictionTrendChangeAnalyzer(LleapEventHubHandlerService eventHubHandlerService)
-        {
-            this.eventHubHandlerService = eventHubHandlerService;
-        }
-
-        /// <summary>The one analyzer of the application, made with the first service handed in.</summary>
+        /// <summary>The one analyzer of the application; it needs nothing of the event hub service.</summary>
         public static PredictionTrendChangeAnalyzer get(LleapEventHubHandlerService eventHubHandlerService)
         {
-            return instance ?? (instance = new PredictionTrendChangeAnalyzer(eventHubHandlerService));
+            return instance ?? (instance = new PredictionTrendChangeAnalyzer());
         }
 
         /// <summary>Mirrors the trend parameters; later calls keep the mirrors made by the first.</summary>

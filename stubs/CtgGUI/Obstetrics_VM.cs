@@ -1,5 +1,6 @@
 // Stand-in for the CTG library's Obstetrics_VM (CtgGUI): the obstetrics view over the CTG library and
-// the sound control; it asks its host to open the installation dialog through the action it is given.
+// the sound control. The stand-in shows no view, so it uses neither and never asks its host for the
+// installation dialog.
 using System;
 using ZalrevelUserControls;
 
@@ -7,15 +8,8 @@ namespace CtgGUI
 {
     public class Obstetrics_VM
     {
-        private readonly CtgLibraryViewModel library;
-        private readonly ISoundControl soundControl;
-        private readonly Action openInstallationDialog;
-
         public Obstetrics_VM(CtgLibraryViewModel library, ISoundControl soundControl, Action openInstallationDialog)
         {
-            this.library = library;
-            this.soundControl = soundControl;
-            this.openInstallationDialog = openInstallationDialog;
         }
 
         public void SetupParameters()

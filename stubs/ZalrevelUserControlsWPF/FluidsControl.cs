@@ -1,6 +1,7 @@
-// Stand-in for the WPF user-control library's FluidsControl (ZalrevelUserControlsWPF): whether the
-// simulator has fluids and the urine bag volume, and the secretions, which it switches on and off
-// in the simulator's parameters.
+// Stand-in for the WPF user-control library's FluidsControl (ZalrevelUserControlsWPF): shows from the
+// simulator's parameters whether it has fluids, the urine bag volume and, where the pane shows them,
+// the secretions.
+using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using SimulatorApi;
@@ -18,7 +19,7 @@ namespace ZalrevelUserControlsWPF
 
         private readonly TextBlock caption = new TextBlock();
         private readonly TextBlock fluids = new TextBlock();
-        private readonly StackPanel secretionControls = new StackPanel();
+        private readonly TextBlock secretionControls = new TextBlock();
 
         public FluidsControl()
         {
@@ -37,15 +38,8 @@ namespace ZalrevelUserControlsWPF
         public void SetupParameters()
         {
             var parameters = SimulatorApi.SimulatorApi.Parameters;
-            foreach (var (text, name) in secretions)
-            {
-                var box = new CheckBox { Content = text, IsChecked = parameters.ReadBool(name) };
-                box.Click += (s, e) => parameters.Write(name, box.IsChecked == true);
-                parameters.Subscribe(name, (s, e) => box.IsChecked = parameters.ReadBool(name));
-                secretionControls.Children.Add(box);
-            }
-            parameters.Subscribe(ParameterName.HasFluids, (s, e) => ShowFluids());
-            parameters.Subscribe(ParameterName.BagUrineVolume, (s, e) => ShowFluids());
+            foreach (var name in secretions.Select(s => s.Name).Append(ParameterName.HasFluids).Append(ParameterName.BagUrineVolume))
+                parameters.Subscribe(name, (s, e) => ShowFluids());
             ShowFluids();
         }
 
@@ -64,6 +58,7 @@ namespace ZalrevelUserControlsWPF
             var parameters = SimulatorApi.SimulatorApi.Parameters;
             fluids.Text = "Has fluids: " + (parameters.ReadBool(ParameterName.HasFluids) ? "yes" : "no")
                 + "\nUrine bag: " + parameters.ReadDouble(ParameterName.BagUrineVolume) + " ml";
+            secretionControls.Text = "Secretions: " + string.Join(", ", secretions.Select(s => s.Text + (parameters.ReadBool(s.Name) ? " on" : " off")));
         }
     }
 }

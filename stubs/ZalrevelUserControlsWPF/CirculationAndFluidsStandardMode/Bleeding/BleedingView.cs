@@ -1,6 +1,6 @@
 // Stand-in for the WPF user-control library's BleedingView
 // (ZalrevelUserControlsWPF.CirculationAndFluidsStandardMode.Bleeding): shows the bleeding state of the
-// shared BleedingService, resets the blood volume, and asks for attention when a bleeding starts.
+// shared BleedingService and asks for attention when a bleeding starts.
 using System;
 using System.Windows.Controls;
 using SimulatorService;
@@ -14,17 +14,12 @@ namespace ZalrevelUserControlsWPF.CirculationAndFluidsStandardMode.Bleeding
         private readonly Action onNeedAttention;
         private bool hasBleeding;
 
-        protected BleedingService Service => SimulatorServiceFactory.Instance.GetService<BleedingService>();
+        private BleedingService Service => SimulatorServiceFactory.Instance.GetService<BleedingService>();
 
         public BleedingView(Action onNeedAttention)
         {
             this.onNeedAttention = onNeedAttention;
-            var reset = new Button { Content = "Reset blood volume" };
-            reset.Click += (s, e) => Service.ResetBloodVolume();
-            var panel = new StackPanel();
-            panel.Children.Add(state);
-            panel.Children.Add(reset);
-            Content = panel;
+            Content = state;
             if (onNeedAttention != null)
                 Listen();
         }
