@@ -1,9 +1,8 @@
 // Stand-in for the WPF user-control library's Manikin_PC_StatusManager
 // (ZalrevelUserControlsWPF.Manikin_PC_Status): polls, every two seconds until stopped, whether the
-// simulator's parameters are reachable, whether the simulation is paused, and this PC's state; the
-// status controls show what it finds.
+// simulator's parameters are reachable, whether the simulation is paused, and this PC's name and
+// system; the status controls show what it finds.
 using System;
-using System.Diagnostics;
 using System.Windows.Threading;
 using SimulatorApi;
 
@@ -47,9 +46,7 @@ namespace ZalrevelUserControlsWPF.Manikin_PC_Status
             var parameters = SimulatorApi.SimulatorApi.Parameters;
             SimulatorConnected = parameters.Contains(ParameterName.PauseSimulation);
             SimulationPaused = SimulatorConnected && parameters.ReadBool(ParameterName.PauseSimulation);
-            using (var process = Process.GetCurrentProcess())
-                LocalPC = Environment.MachineName + "\n" + Environment.OSVersion + "\nProcessors: " + Environment.ProcessorCount
-                    + "\nMemory in use: " + process.WorkingSet64 / (1024 * 1024) + " MB";
+            LocalPC = Environment.MachineName + "\n" + Environment.OSVersion;
             StatusChanged?.Invoke();
         }
     }
