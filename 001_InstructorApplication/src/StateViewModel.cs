@@ -15,7 +15,7 @@ namespace InstructorApplication
     /// </summary>
     class StateViewModel : IStateEventParent
     {
-        public const string DataFile = "StateEvents.xml";
+        private const string DataFile = "StateEvents.xml";
 
         public ObservableCollection<StateEvent> StateEvents { get; }
 
