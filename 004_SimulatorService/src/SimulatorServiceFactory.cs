@@ -18,15 +18,12 @@ namespace SimulatorService
 
         public T GetService<T>() where T : class, new()
         {
-            lock (_services)
+            if (!_services.TryGetValue(typeof(T), out var service))
             {
-                if (!_services.TryGetValue(typeof(T), out var service))
-                {
-                    service = new T();
-                    _services[typeof(T)] = service;
-                }
-                return (T)service;
+                service = new T();
+                _services[typeof(T)] = service;
             }
+            return (T)service;
         }
     }
 }
