@@ -1,3 +1,6 @@
+// Stand-in for the user-control library's PredictionTrendChangeAnalyzer (ZalrevelUserControls): watches
+// the simulator's vital trends (heart rate, respiration rate) while analyzing and asks for attention
+// when one of them turns, i.e. a rise follows a fall or a fall follows a rise.
 using System;
 using System.Collections.Generic;
 using Lleap.EventHub.Handler.Services.LleapEventHubHandler;
@@ -5,13 +8,9 @@ using NetParamLibCS;
 using ZalrevelUserControlsWPF;
 using ZalrevelUtil;
 
-namespace InstructorApplication
+namespace ZalrevelUserControls
 {
-    /// <summary>
-    /// Watches the simulator's vital trends (heart rate, respiration rate) while analyzing and asks
-    /// for attention when one of them turns, i.e. a rise follows a fall or a fall follows a rise.
-    /// </summary>
-    internal class PredictionTrendChangeAnalyzer
+    public class PredictionTrendChangeAnalyzer
     {
         private static PredictionTrendChangeAnalyzer instance;
         private static readonly string[] TrendParameterNames = { "heartRate", "respRate" };
@@ -23,7 +22,7 @@ namespace InstructorApplication
 
         public event EventHandler<NeedAttentionArgs> NeedAttention;
 
-        /// <summary>The one analyzer of the application; it needs nothing of the event hub service.</summary>
+        /// <summary>The one analyzer; the stand-in needs nothing of the event hub service.</summary>
         public static PredictionTrendChangeAnalyzer get(LleapEventHubHandlerService eventHubHandlerService)
         {
             return instance ?? (instance = new PredictionTrendChangeAnalyzer());

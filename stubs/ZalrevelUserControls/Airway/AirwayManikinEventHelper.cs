@@ -1,9 +1,9 @@
-// Stand-in for the WPF user-control library's airway event helper (ZalrevelUserControlsWPF.Airway):
-// lets the manikin picture show the service's tongue fallback state.
+// Stand-in for the user-control library's airway event helper (ZalrevelUserControls.Airway): lets the
+// WPF manikin picture show the service's tongue fallback state.
 using SimulatorService;
-using ZalrevelUserControls.Airway;
+using ZalrevelUserControlsWPF.Airway;
 
-namespace ZalrevelUserControlsWPF.Airway
+namespace ZalrevelUserControls.Airway
 {
     public static class AirwayManikinEventHelper
     {
