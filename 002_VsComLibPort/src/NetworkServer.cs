@@ -203,11 +203,6 @@ namespace VsComLibPort
                 if (error.SocketErrorCode != SocketError.Interrupted)
                     throw new SocketException(error.ErrorCode);
             }
-            catch (ObjectDisposedException)
-            {
-                // Dispose closed the listener before the accept call started, or a new client's
-                // socket while its handshake was being sent; this also ends the loop quietly.
-            }
             finally
             {
                 tcpListener.Stop();

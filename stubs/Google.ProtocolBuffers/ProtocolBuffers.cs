@@ -18,31 +18,23 @@ namespace Google.ProtocolBuffers
     public interface IGeneratedExtensionLite
     {
         int Number { get; }
-        Type ContainingType { get; }
         void WriteTo(CodedOutputStream output, object value);
         object ReadFrom(CodedInputStream input);
     }
 
-    /// <summary>
-    /// An extension field of TContainer numbered <c>number</c> that holds a TExtension message.
-    /// </summary>
+    /// <summary>An extension field of TContainer numbered <c>number</c> that holds a TExtension message.</summary>
     public class GeneratedExtensionLite<TContainer, TExtension> : IGeneratedExtensionLite
-        where TContainer : IMessageLite
     {
         private readonly IMessageLite messageDefaultInstance;
 
         public GeneratedExtensionLite(string fullName, TContainer containingTypeDefaultInstance, TExtension defaultValue,
             IMessageLite messageDefaultInstance, object enumTypeMap, int number, Descriptors.FieldType type)
         {
-            if (type != Descriptors.FieldType.Message)
-                throw new NotSupportedException("Only message extensions are supported: " + fullName);
             this.messageDefaultInstance = messageDefaultInstance;
             Number = number;
         }
 
         public int Number { get; }
-
-        public Type ContainingType { get { return typeof(TContainer); } }
 
         public void WriteTo(CodedOutputStream output, object value)
         {
@@ -69,9 +61,8 @@ namespace Google.ProtocolBuffers
         }
 
         public void Add<TContainer, TExtension>(GeneratedExtensionLite<TContainer, TExtension> extension)
-            where TContainer : IMessageLite
         {
-            extensions[(extension.ContainingType, extension.Number)] = extension;
+            extensions[(typeof(TContainer), extension.Number)] = extension;
         }
 
         /// <summary>Returns null when no extension of that number is registered for the type.</summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
 using System.Net.Sockets;
 using System.Threading;
 using Xunit;
@@ -10,26 +11,26 @@ namespace VsComLibPort.Tests
     public class LinkTests : IDisposable
     {
         private readonly int port = Net.FreePort();
-        private readonly NetworkServer server;
+        private NetworkServer server;
         private readonly List<NetworkClient> clients = new List<NetworkClient>();
-
-        public LinkTests()
-        {
-            server = new NetworkServer(new ParameterControllerList(), "127.0.0.1", port);
-            Net.Until(() => Net.Listening(port), "the server to listen");
-        }
 
         public void Dispose()
         {
             foreach (NetworkClient client in clients)
                 client.Dispose();
-            server.Dispose();
+            server?.Dispose();
         }
 
-        private ParameterController Connect(NetworkClientTypes type, out NetworkClient client)
+        private void Serve()
+        {
+            server = new NetworkServer(new ParameterControllerList(), "127.0.0.1", port);
+            Net.Until(() => Net.Listening(port), "the server to listen");
+        }
+
+        private ParameterController Connect(NetworkClientTypes type, out int clientId)
         {
             var list = new ParameterControllerList();
-            client = new NetworkClient();
+            var client = new NetworkClient();
             clients.Add(client);
             var connected = new ManualResetEventSlim();
             client.ConnectedToServer += (s, e) => connected.Set();
@@ -37,6 +38,7 @@ namespace VsComLibPort.Tests
 
             Assert.True(client.ConnectToServer("127.0.0.1", port));
             Assert.True(connected.Wait(10000), "ConnectedToServer did not fire");
+            clientId = (int)list.getMainNetworkController(client).getParameterReference("ClientID").getValue();
             return list.getMainValueController(client);
         }
 
@@ -71,17 +73,11 @@ namespace VsComLibPort.Tests
         [Fact]
         public void Handshake_GivesClientIdAndRaisesConnectedToServer()
         {
-            var list = new ParameterControllerList();
-            var client = new NetworkClient();
-            clients.Add(client);
-            var connected = new ManualResetEventSlim();
-            client.ConnectedToServer += (s, e) => connected.Set();
-            client.Initialize("testhost", port, NetworkClientTypes.MASTER_CLIENT_TYPE, list, null);
+            Serve();
 
-            Assert.True(client.ConnectToServer("127.0.0.1", port));
+            Connect(NetworkClientTypes.MASTER_CLIENT_TYPE, out int clientId);
 
-            Assert.True(connected.Wait(10000));
-            Assert.Equal(1, list.getMainNetworkController(client).getParameterReference("ClientID").getValue());
+            Assert.Equal(1, clientId);
             Assert.Equal(1, server.NumConnectedClients);
         }
 
@@ -93,6 +89,7 @@ namespace VsComLibPort.Tests
         [InlineData("list")]
         public void ValueParameter_ArrivesOnTheOtherSide(string kind)
         {
+            Serve();
             ParameterController clientValues = Connect(NetworkClientTypes.MASTER_CLIENT_TYPE, out _);
 
             Parameter fromServer = Make(kind, "FromServer", 4);
@@ -106,7 +103,8 @@ namespace VsComLibPort.Tests
         [Fact]
         public void ChangeFromOneClient_ReachesTheOtherAndNotItsSender()
         {
-            ParameterController first = Connect(NetworkClientTypes.MASTER_CLIENT_TYPE, out _);
+            Serve();
+            ParameterController first = Connect(NetworkClientTypes.MASTER_CLIENT_TYPE, out int firstId);
             ParameterController second = Connect(NetworkClientTypes.DEBUG_CLIENT_TYPE, out _);
             // Let both clients take in what the second handshake sent them.
             server.ValueParamController.Add(new Parameter("Barrier", 1));
@@ -123,7 +121,7 @@ namespace VsComLibPort.Tests
             server.ValueParamController.Add(new Parameter("Marker", true));
             Net.Until(() => Holds(first, "Marker", true), "the marker at the sender");
             Assert.Equal(2, changesAtSender);
-            Assert.Equal(1, second.getParameterReference("Shared").LastModifier);
+            Assert.Equal(firstId, second.getParameterReference("Shared").LastModifier);
         }
 
         [Fact]
@@ -141,23 +139,31 @@ namespace VsComLibPort.Tests
         [Fact]
         public void FrameWithImpossibleLength_RaisesCommErrorException()
         {
+            var peer = new TcpListener(IPAddress.Loopback, 0);
+            peer.Start();
+            var client = new NetworkClient();
+            clients.Add(client);
             var error = new ManualResetEventSlim();
             string message = null;
-            server.CommErrorException += (s, e) => { message = e.message; error.Set(); };
+            client.CommErrorException += (s, e) => { message = e.message; error.Set(); };
 
-            using (var raw = new TcpClient())
+            Assert.True(client.ConnectToServer("127.0.0.1", ((IPEndPoint)peer.LocalEndpoint).Port));
+            using (TcpClient raw = peer.AcceptTcpClient())
             {
-                raw.Connect("127.0.0.1", port);
                 // Large header whose 32-bit length reads as -1.
                 raw.GetStream().Write(new byte[] { 0x81, 0xFF, 0xFF, 0xFF, 0xFF }, 0, 5);
                 Assert.True(error.Wait(10000));
             }
+            peer.Stop();
             Assert.Contains("Invalid message length", message);
         }
 
         [Fact]
         public void Dispose_EndsTheServerQuietly()
         {
+            Serve();
+            Connect(NetworkClientTypes.MASTER_CLIENT_TYPE, out _);
+
             server.Dispose();
 
             Net.Until(() => !Net.Listening(port), "the listener to close");

@@ -66,7 +66,7 @@ namespace VsComLibPort.Tests
 
             Net.Until(() => changes.Any(c => c.Key == VSParameter.HR && text.Equals(c.Value)), "HR back from the device");
             Assert.Equal(text, device.GetValue("HR"));
-            Assert.Equal(text, manager[VSParameter.HR]);
+            Assert.Equal(text, manager["HR"]);
         }
 
         [Fact]

@@ -1,24 +1,15 @@
 // Message bodies of the classes generated from vsnetwork.Messages.proto (proto2): fields,
 // accessors, builders and wire format. Extensions and their registration are in
 // vsnetwork.Messages.cs; the encoding is done by Google.Protobuf's coded streams.
-#pragma warning disable 8981
-using pb = global::Google.ProtocolBuffers;
-using gp = global::Google.Protobuf;
-
 namespace Proto {
 
   internal static class MessageWire {
-    public static byte[] ToByteArray(global::System.Action<gp::CodedOutputStream> writeTo) {
+    public static byte[] ToByteArray(global::System.Action<global::Google.Protobuf.CodedOutputStream> writeTo) {
       var stream = new global::System.IO.MemoryStream();
-      using (var output = new gp::CodedOutputStream(stream, true)) {
+      using (var output = new global::Google.Protobuf.CodedOutputStream(stream, true)) {
         writeTo(output);
       }
       return stream.ToArray();
-    }
-
-    public static void WriteMessage(gp::CodedOutputStream output, int fieldNumber, pb::IMessageLite message) {
-      output.WriteTag(fieldNumber, gp::WireFormat.WireType.LengthDelimited);
-      output.WriteBytes(gp::ByteString.CopyFrom(message.ToByteArray()));
     }
   }
 
@@ -26,18 +17,16 @@ namespace Proto {
 
   // message BaseMessage { optional string valueName = 1; optional int32 lastModifier = 2;
   //   optional bool active = 3; optional bool force = 4; extensions 100 to max; }
-  public sealed partial class BaseMessage : pb::IMessageLite {
+  public sealed partial class BaseMessage {
     private static readonly BaseMessage defaultInstance = new BaseMessage();
     public static BaseMessage DefaultInstance { get { return defaultInstance; } }
 
     private bool hasValueName;
     private string valueName_ = "";
-    public bool HasValueName { get { return hasValueName; } }
     public string ValueName { get { return valueName_; } }
 
     private bool hasLastModifier;
     private int lastModifier_;
-    public bool HasLastModifier { get { return hasLastModifier; } }
     public int LastModifier { get { return lastModifier_; } }
 
     private bool hasActive;
@@ -50,23 +39,24 @@ namespace Proto {
     public bool HasForce { get { return hasForce; } }
     public bool Force { get { return force_; } }
 
-    private readonly global::System.Collections.Generic.SortedDictionary<int, global::System.Collections.Generic.KeyValuePair<pb::IGeneratedExtensionLite, object>> extensions_ =
-        new global::System.Collections.Generic.SortedDictionary<int, global::System.Collections.Generic.KeyValuePair<pb::IGeneratedExtensionLite, object>>();
+    // Extension values by field number, written in number order.
+    private readonly global::System.Collections.Generic.SortedDictionary<int, global::System.Collections.Generic.KeyValuePair<global::Google.ProtocolBuffers.IGeneratedExtensionLite, object>> extensions_ =
+        new global::System.Collections.Generic.SortedDictionary<int, global::System.Collections.Generic.KeyValuePair<global::Google.ProtocolBuffers.IGeneratedExtensionLite, object>>();
 
-    public bool HasExtension<TExtension>(pb::GeneratedExtensionLite<BaseMessage, TExtension> extension) {
+    public bool HasExtension<TExtension>(global::Google.ProtocolBuffers.GeneratedExtensionLite<BaseMessage, TExtension> extension) {
       return extensions_.ContainsKey(extension.Number);
     }
 
-    public TExtension GetExtension<TExtension>(pb::GeneratedExtensionLite<BaseMessage, TExtension> extension) {
-      global::System.Collections.Generic.KeyValuePair<pb::IGeneratedExtensionLite, object> entry;
+    public TExtension GetExtension<TExtension>(global::Google.ProtocolBuffers.GeneratedExtensionLite<BaseMessage, TExtension> extension) {
+      global::System.Collections.Generic.KeyValuePair<global::Google.ProtocolBuffers.IGeneratedExtensionLite, object> entry;
       return extensions_.TryGetValue(extension.Number, out entry) ? (TExtension)entry.Value : default(TExtension);
     }
 
-    public void WriteTo(gp::CodedOutputStream output) {
-      if (hasValueName) { output.WriteTag(1, gp::WireFormat.WireType.LengthDelimited); output.WriteString(valueName_); }
-      if (hasLastModifier) { output.WriteTag(2, gp::WireFormat.WireType.Varint); output.WriteInt32(lastModifier_); }
-      if (hasActive) { output.WriteTag(3, gp::WireFormat.WireType.Varint); output.WriteBool(active_); }
-      if (hasForce) { output.WriteTag(4, gp::WireFormat.WireType.Varint); output.WriteBool(force_); }
+    public void WriteTo(global::Google.Protobuf.CodedOutputStream output) {
+      if (hasValueName) { output.WriteTag(10); output.WriteString(valueName_); }
+      if (hasLastModifier) { output.WriteTag(16); output.WriteInt32(lastModifier_); }
+      if (hasActive) { output.WriteTag(24); output.WriteBool(active_); }
+      if (hasForce) { output.WriteTag(32); output.WriteBool(force_); }
       foreach (var entry in extensions_.Values) {
         entry.Key.WriteTo(output, entry.Value);
       }
@@ -74,13 +64,9 @@ namespace Proto {
 
     public byte[] ToByteArray() { return MessageWire.ToByteArray(WriteTo); }
 
-    pb::IMessageLite pb::IMessageLite.ParseNew(byte[] data) {
-      return CreateBuilder().MergeFrom(data, pb::ExtensionRegistry.CreateInstance()).Build();
-    }
-
     public static Builder CreateBuilder() { return new Builder(); }
 
-    public sealed partial class Builder {
+    public sealed class Builder {
       private BaseMessage result = new BaseMessage();
 
       public Builder SetValueName(string value) { result.valueName_ = value; result.hasValueName = true; return this; }
@@ -88,16 +74,16 @@ namespace Proto {
       public Builder SetActive(bool value) { result.active_ = value; result.hasActive = true; return this; }
       public Builder SetForce(bool value) { result.force_ = value; result.hasForce = true; return this; }
 
-      public Builder SetExtension<TExtension>(pb::GeneratedExtensionLite<BaseMessage, TExtension> extension, TExtension value) {
-        result.extensions_[extension.Number] = new global::System.Collections.Generic.KeyValuePair<pb::IGeneratedExtensionLite, object>(extension, value);
+      public Builder SetExtension<TExtension>(global::Google.ProtocolBuffers.GeneratedExtensionLite<BaseMessage, TExtension> extension, TExtension value) {
+        result.extensions_[extension.Number] = new global::System.Collections.Generic.KeyValuePair<global::Google.ProtocolBuffers.IGeneratedExtensionLite, object>(extension, value);
         return this;
       }
 
       /// <summary>
       /// Extensions not found in the registry are skipped.
       /// </summary>
-      public Builder MergeFrom(byte[] data, pb::ExtensionRegistry extensionRegistry) {
-        var input = new gp::CodedInputStream(data);
+      public Builder MergeFrom(byte[] data, global::Google.ProtocolBuffers.ExtensionRegistry extensionRegistry) {
+        var input = new global::Google.Protobuf.CodedInputStream(data);
         uint tag;
         while ((tag = input.ReadTag()) != 0) {
           switch (tag) {
@@ -106,9 +92,10 @@ namespace Proto {
             case 24: SetActive(input.ReadBool()); break;
             case 32: SetForce(input.ReadBool()); break;
             default: {
-              pb::IGeneratedExtensionLite extension = extensionRegistry.Find(typeof(BaseMessage), gp::WireFormat.GetTagFieldNumber(tag));
-              if (extension != null && gp::WireFormat.GetTagWireType(tag) == gp::WireFormat.WireType.LengthDelimited) {
-                result.extensions_[extension.Number] = new global::System.Collections.Generic.KeyValuePair<pb::IGeneratedExtensionLite, object>(extension, extension.ReadFrom(input));
+              global::Google.ProtocolBuffers.IGeneratedExtensionLite extension =
+                  extensionRegistry.Find(typeof(BaseMessage), global::Google.Protobuf.WireFormat.GetTagFieldNumber(tag));
+              if (extension != null) {
+                result.extensions_[extension.Number] = new global::System.Collections.Generic.KeyValuePair<global::Google.ProtocolBuffers.IGeneratedExtensionLite, object>(extension, extension.ReadFrom(input));
               } else {
                 input.SkipLastField();
               }
@@ -124,13 +111,12 @@ namespace Proto {
   }
 
   // message StringMessage { optional string data = 1; optional string default = 2; }
-  public sealed partial class StringMessage : pb::IMessageLite {
+  public sealed partial class StringMessage : global::Google.ProtocolBuffers.IMessageLite {
     private static readonly StringMessage defaultInstance = new StringMessage();
     public static StringMessage DefaultInstance { get { return defaultInstance; } }
 
     private bool hasData;
     private string data_ = "";
-    public bool HasData { get { return hasData; } }
     public string Data { get { return data_; } }
 
     private bool hasDefault;
@@ -138,18 +124,18 @@ namespace Proto {
     public bool HasDefault { get { return hasDefault; } }
     public string Default { get { return default_; } }
 
-    public void WriteTo(gp::CodedOutputStream output) {
-      if (hasData) { output.WriteTag(1, gp::WireFormat.WireType.LengthDelimited); output.WriteString(data_); }
-      if (hasDefault) { output.WriteTag(2, gp::WireFormat.WireType.LengthDelimited); output.WriteString(default_); }
+    public void WriteTo(global::Google.Protobuf.CodedOutputStream output) {
+      if (hasData) { output.WriteTag(10); output.WriteString(data_); }
+      if (hasDefault) { output.WriteTag(18); output.WriteString(default_); }
     }
 
     public byte[] ToByteArray() { return MessageWire.ToByteArray(WriteTo); }
 
-    pb::IMessageLite pb::IMessageLite.ParseNew(byte[] data) { return ParseFrom(data); }
+    global::Google.ProtocolBuffers.IMessageLite global::Google.ProtocolBuffers.IMessageLite.ParseNew(byte[] data) { return ParseFrom(data); }
 
     public static StringMessage ParseFrom(byte[] data) {
       var result = new StringMessage();
-      var input = new gp::CodedInputStream(data);
+      var input = new global::Google.Protobuf.CodedInputStream(data);
       uint tag;
       while ((tag = input.ReadTag()) != 0) {
         switch (tag) {
@@ -163,7 +149,7 @@ namespace Proto {
 
     public static Builder CreateBuilder() { return new Builder(); }
 
-    public sealed partial class Builder {
+    public sealed class Builder {
       private StringMessage result = new StringMessage();
       public Builder SetData(string value) { result.data_ = value; result.hasData = true; return this; }
       public StringMessage Build() { return result; }
@@ -171,13 +157,12 @@ namespace Proto {
   }
 
   // message Int32Message { optional int32 data = 1; optional int32 default = 2; }
-  public sealed partial class Int32Message : pb::IMessageLite {
+  public sealed partial class Int32Message : global::Google.ProtocolBuffers.IMessageLite {
     private static readonly Int32Message defaultInstance = new Int32Message();
     public static Int32Message DefaultInstance { get { return defaultInstance; } }
 
     private bool hasData;
     private int data_;
-    public bool HasData { get { return hasData; } }
     public int Data { get { return data_; } }
 
     private bool hasDefault;
@@ -185,18 +170,18 @@ namespace Proto {
     public bool HasDefault { get { return hasDefault; } }
     public int Default { get { return default_; } }
 
-    public void WriteTo(gp::CodedOutputStream output) {
-      if (hasData) { output.WriteTag(1, gp::WireFormat.WireType.Varint); output.WriteInt32(data_); }
-      if (hasDefault) { output.WriteTag(2, gp::WireFormat.WireType.Varint); output.WriteInt32(default_); }
+    public void WriteTo(global::Google.Protobuf.CodedOutputStream output) {
+      if (hasData) { output.WriteTag(8); output.WriteInt32(data_); }
+      if (hasDefault) { output.WriteTag(16); output.WriteInt32(default_); }
     }
 
     public byte[] ToByteArray() { return MessageWire.ToByteArray(WriteTo); }
 
-    pb::IMessageLite pb::IMessageLite.ParseNew(byte[] data) { return ParseFrom(data); }
+    global::Google.ProtocolBuffers.IMessageLite global::Google.ProtocolBuffers.IMessageLite.ParseNew(byte[] data) { return ParseFrom(data); }
 
     public static Int32Message ParseFrom(byte[] data) {
       var result = new Int32Message();
-      var input = new gp::CodedInputStream(data);
+      var input = new global::Google.Protobuf.CodedInputStream(data);
       uint tag;
       while ((tag = input.ReadTag()) != 0) {
         switch (tag) {
@@ -210,7 +195,7 @@ namespace Proto {
 
     public static Builder CreateBuilder() { return new Builder(); }
 
-    public sealed partial class Builder {
+    public sealed class Builder {
       private Int32Message result = new Int32Message();
       public Builder SetData(int value) { result.data_ = value; result.hasData = true; return this; }
       public Int32Message Build() { return result; }
@@ -218,13 +203,12 @@ namespace Proto {
   }
 
   // message BoolMessage { optional bool data = 1; optional bool default = 2; }
-  public sealed partial class BoolMessage : pb::IMessageLite {
+  public sealed partial class BoolMessage : global::Google.ProtocolBuffers.IMessageLite {
     private static readonly BoolMessage defaultInstance = new BoolMessage();
     public static BoolMessage DefaultInstance { get { return defaultInstance; } }
 
     private bool hasData;
     private bool data_;
-    public bool HasData { get { return hasData; } }
     public bool Data { get { return data_; } }
 
     private bool hasDefault;
@@ -232,18 +216,18 @@ namespace Proto {
     public bool HasDefault { get { return hasDefault; } }
     public bool Default { get { return default_; } }
 
-    public void WriteTo(gp::CodedOutputStream output) {
-      if (hasData) { output.WriteTag(1, gp::WireFormat.WireType.Varint); output.WriteBool(data_); }
-      if (hasDefault) { output.WriteTag(2, gp::WireFormat.WireType.Varint); output.WriteBool(default_); }
+    public void WriteTo(global::Google.Protobuf.CodedOutputStream output) {
+      if (hasData) { output.WriteTag(8); output.WriteBool(data_); }
+      if (hasDefault) { output.WriteTag(16); output.WriteBool(default_); }
     }
 
     public byte[] ToByteArray() { return MessageWire.ToByteArray(WriteTo); }
 
-    pb::IMessageLite pb::IMessageLite.ParseNew(byte[] data) { return ParseFrom(data); }
+    global::Google.ProtocolBuffers.IMessageLite global::Google.ProtocolBuffers.IMessageLite.ParseNew(byte[] data) { return ParseFrom(data); }
 
     public static BoolMessage ParseFrom(byte[] data) {
       var result = new BoolMessage();
-      var input = new gp::CodedInputStream(data);
+      var input = new global::Google.Protobuf.CodedInputStream(data);
       uint tag;
       while ((tag = input.ReadTag()) != 0) {
         switch (tag) {
@@ -257,7 +241,7 @@ namespace Proto {
 
     public static Builder CreateBuilder() { return new Builder(); }
 
-    public sealed partial class Builder {
+    public sealed class Builder {
       private BoolMessage result = new BoolMessage();
       public Builder SetData(bool value) { result.data_ = value; result.hasData = true; return this; }
       public BoolMessage Build() { return result; }
@@ -265,13 +249,12 @@ namespace Proto {
   }
 
   // message DoubleMessage { optional double data = 1; optional double default = 2; }
-  public sealed partial class DoubleMessage : pb::IMessageLite {
+  public sealed partial class DoubleMessage : global::Google.ProtocolBuffers.IMessageLite {
     private static readonly DoubleMessage defaultInstance = new DoubleMessage();
     public static DoubleMessage DefaultInstance { get { return defaultInstance; } }
 
     private bool hasData;
     private double data_;
-    public bool HasData { get { return hasData; } }
     public double Data { get { return data_; } }
 
     private bool hasDefault;
@@ -279,18 +262,18 @@ namespace Proto {
     public bool HasDefault { get { return hasDefault; } }
     public double Default { get { return default_; } }
 
-    public void WriteTo(gp::CodedOutputStream output) {
-      if (hasData) { output.WriteTag(1, gp::WireFormat.WireType.Fixed64); output.WriteDouble(data_); }
-      if (hasDefault) { output.WriteTag(2, gp::WireFormat.WireType.Fixed64); output.WriteDouble(default_); }
+    public void WriteTo(global::Google.Protobuf.CodedOutputStream output) {
+      if (hasData) { output.WriteTag(9); output.WriteDouble(data_); }
+      if (hasDefault) { output.WriteTag(17); output.WriteDouble(default_); }
     }
 
     public byte[] ToByteArray() { return MessageWire.ToByteArray(WriteTo); }
 
-    pb::IMessageLite pb::IMessageLite.ParseNew(byte[] data) { return ParseFrom(data); }
+    global::Google.ProtocolBuffers.IMessageLite global::Google.ProtocolBuffers.IMessageLite.ParseNew(byte[] data) { return ParseFrom(data); }
 
     public static DoubleMessage ParseFrom(byte[] data) {
       var result = new DoubleMessage();
-      var input = new gp::CodedInputStream(data);
+      var input = new global::Google.Protobuf.CodedInputStream(data);
       uint tag;
       while ((tag = input.ReadTag()) != 0) {
         switch (tag) {
@@ -304,7 +287,7 @@ namespace Proto {
 
     public static Builder CreateBuilder() { return new Builder(); }
 
-    public sealed partial class Builder {
+    public sealed class Builder {
       private DoubleMessage result = new DoubleMessage();
       public Builder SetData(double value) { result.data_ = value; result.hasData = true; return this; }
       public DoubleMessage Build() { return result; }
@@ -312,26 +295,25 @@ namespace Proto {
   }
 
   // message EventMessage { optional bool data = 1; }
-  public sealed partial class EventMessage : pb::IMessageLite {
+  public sealed partial class EventMessage : global::Google.ProtocolBuffers.IMessageLite {
     private static readonly EventMessage defaultInstance = new EventMessage();
     public static EventMessage DefaultInstance { get { return defaultInstance; } }
 
     private bool hasData;
     private bool data_;
-    public bool HasData { get { return hasData; } }
     public bool Data { get { return data_; } }
 
-    public void WriteTo(gp::CodedOutputStream output) {
-      if (hasData) { output.WriteTag(1, gp::WireFormat.WireType.Varint); output.WriteBool(data_); }
+    public void WriteTo(global::Google.Protobuf.CodedOutputStream output) {
+      if (hasData) { output.WriteTag(8); output.WriteBool(data_); }
     }
 
     public byte[] ToByteArray() { return MessageWire.ToByteArray(WriteTo); }
 
-    pb::IMessageLite pb::IMessageLite.ParseNew(byte[] data) { return ParseFrom(data); }
+    global::Google.ProtocolBuffers.IMessageLite global::Google.ProtocolBuffers.IMessageLite.ParseNew(byte[] data) { return ParseFrom(data); }
 
     public static EventMessage ParseFrom(byte[] data) {
       var result = new EventMessage();
-      var input = new gp::CodedInputStream(data);
+      var input = new global::Google.Protobuf.CodedInputStream(data);
       uint tag;
       while ((tag = input.ReadTag()) != 0) {
         switch (tag) {
@@ -344,7 +326,7 @@ namespace Proto {
 
     public static Builder CreateBuilder() { return new Builder(); }
 
-    public sealed partial class Builder {
+    public sealed class Builder {
       private EventMessage result = new EventMessage();
       public Builder SetData(bool value) { result.data_ = value; result.hasData = true; return this; }
       public EventMessage Build() { return result; }
@@ -353,7 +335,7 @@ namespace Proto {
 
   // message ValueData { optional string name = 1; oneof value { int32 int32Data = 2;
   //   bool boolData = 3; double doubleData = 4; string stringData = 5; } }
-  public sealed partial class ValueData : pb::IMessageLite {
+  public sealed partial class ValueData {
     private string name_ = "";
     public string Name { get { return name_; } }
 
@@ -377,24 +359,22 @@ namespace Proto {
     public bool HasStringData { get { return hasStringData; } }
     public string StringData { get { return stringData_; } }
 
-    public void WriteTo(gp::CodedOutputStream output) {
-      output.WriteTag(1, gp::WireFormat.WireType.LengthDelimited); output.WriteString(name_);
-      if (hasInt32Data) { output.WriteTag(2, gp::WireFormat.WireType.Varint); output.WriteInt32(int32Data_); }
-      if (hasBoolData) { output.WriteTag(3, gp::WireFormat.WireType.Varint); output.WriteBool(boolData_); }
-      if (hasDoubleData) { output.WriteTag(4, gp::WireFormat.WireType.Fixed64); output.WriteDouble(doubleData_); }
-      if (hasStringData) { output.WriteTag(5, gp::WireFormat.WireType.LengthDelimited); output.WriteString(stringData_); }
+    public void WriteTo(global::Google.Protobuf.CodedOutputStream output) {
+      output.WriteTag(10); output.WriteString(name_);
+      if (hasInt32Data) { output.WriteTag(16); output.WriteInt32(int32Data_); }
+      if (hasBoolData) { output.WriteTag(24); output.WriteBool(boolData_); }
+      if (hasDoubleData) { output.WriteTag(33); output.WriteDouble(doubleData_); }
+      if (hasStringData) { output.WriteTag(42); output.WriteString(stringData_); }
     }
 
     public byte[] ToByteArray() { return MessageWire.ToByteArray(WriteTo); }
-
-    pb::IMessageLite pb::IMessageLite.ParseNew(byte[] data) { return ParseFrom(data); }
 
     /// <summary>
     /// A later value field replaces an earlier one, as in a oneof.
     /// </summary>
     public static ValueData ParseFrom(byte[] data) {
       var builder = CreateBuilder();
-      var input = new gp::CodedInputStream(data);
+      var input = new global::Google.Protobuf.CodedInputStream(data);
       uint tag;
       while ((tag = input.ReadTag()) != 0) {
         switch (tag) {
@@ -411,7 +391,7 @@ namespace Proto {
 
     public static Builder CreateBuilder() { return new Builder(); }
 
-    public sealed partial class Builder {
+    public sealed class Builder {
       private ValueData result = new ValueData();
       public Builder SetName(string value) { result.name_ = value; return this; }
       public Builder SetInt32Data(int value) { ClearValue(); result.int32Data_ = value; result.hasInt32Data = true; return this; }
@@ -424,7 +404,7 @@ namespace Proto {
   }
 
   // message ListMessage { repeated ValueData data = 1; }
-  public sealed partial class ListMessage : pb::IMessageLite {
+  public sealed partial class ListMessage : global::Google.ProtocolBuffers.IMessageLite {
     private static readonly ListMessage defaultInstance = new ListMessage();
     public static ListMessage DefaultInstance { get { return defaultInstance; } }
 
@@ -432,19 +412,19 @@ namespace Proto {
     public int DataCount { get { return data_.Count; } }
     public ValueData GetData(int index) { return data_[index]; }
 
-    public void WriteTo(gp::CodedOutputStream output) {
+    public void WriteTo(global::Google.Protobuf.CodedOutputStream output) {
       foreach (ValueData element in data_) {
-        MessageWire.WriteMessage(output, 1, element);
+        output.WriteTag(10); output.WriteBytes(global::Google.Protobuf.ByteString.CopyFrom(element.ToByteArray()));
       }
     }
 
     public byte[] ToByteArray() { return MessageWire.ToByteArray(WriteTo); }
 
-    pb::IMessageLite pb::IMessageLite.ParseNew(byte[] data) { return ParseFrom(data); }
+    global::Google.ProtocolBuffers.IMessageLite global::Google.ProtocolBuffers.IMessageLite.ParseNew(byte[] data) { return ParseFrom(data); }
 
     public static ListMessage ParseFrom(byte[] data) {
       var result = new ListMessage();
-      var input = new gp::CodedInputStream(data);
+      var input = new global::Google.Protobuf.CodedInputStream(data);
       uint tag;
       while ((tag = input.ReadTag()) != 0) {
         switch (tag) {
@@ -457,7 +437,7 @@ namespace Proto {
 
     public static Builder CreateBuilder() { return new Builder(); }
 
-    public sealed partial class Builder {
+    public sealed class Builder {
       private ListMessage result = new ListMessage();
       public Builder AddData(ValueData value) { result.data_.Add(value); return this; }
       public ListMessage Build() { return result; }
