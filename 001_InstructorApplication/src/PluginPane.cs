@@ -62,12 +62,12 @@ namespace InstructorApplication
                 Log.Info("Error initializing plugin");
                 Log.Info(ex.ToString());
 
-                // Remains empty, so the message box shows no plugin name.
                 String pluginName = "";
                 try
                 {
-                    // Errors while disabling or reporting are swallowed, so the message box is
-                    // still shown.
+                    // Errors while naming, disabling or reporting are swallowed, so the message box
+                    // is still shown.
+                    pluginName = plugin.DisplayName;
                     PluginManager.AddDisabledPlugin(plugin);
                     NetDataLib.ClientWarningManager.get().reportException(ex);
                 }

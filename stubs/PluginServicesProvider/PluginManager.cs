@@ -6,15 +6,11 @@ namespace PluginServicesProvider
 {
     public static class PluginManager
     {
-        private static readonly List<IPlugin> disabledPlugins = new List<IPlugin>();
+        private static readonly HashSet<IPlugin> disabledPlugins = new HashSet<IPlugin>();
 
         public static void AddDisabledPlugin(IPlugin plugin)
         {
-            lock (disabledPlugins)
-            {
-                if (!disabledPlugins.Contains(plugin))
-                    disabledPlugins.Add(plugin);
-            }
+            disabledPlugins.Add(plugin);
         }
     }
 }
