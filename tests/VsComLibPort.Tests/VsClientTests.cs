@@ -8,7 +8,10 @@ using Xunit;
 
 namespace VsComLibPort.Tests
 {
-    /// <summary>VSComClient and VSParameterManager against the VS device stand-in on 127.0.0.1:7558.</summary>
+    /// <summary>
+    /// VSComClient and VSParameterManager against the VS device stand-in on 127.0.0.1:7558. One class, so
+    /// its tests run one after another on that fixed port.
+    /// </summary>
     public class VsClientTests : IDisposable
     {
         private const string Address = "127.0.0.1";
