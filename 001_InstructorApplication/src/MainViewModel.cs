@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.ComponentModel;
 using System.Linq;
 using System.Windows;
 using CtgGUI;
@@ -9,6 +10,7 @@ using InstructorApplication.Panes;
 using Lleap.EventHub.Handler.Services.LleapEventHubHandler;
 using NetClientLib;
 using PluginServicesProvider;
+using SimulatorApi;
 using Xceed.Wpf.AvalonDock;
 using Xceed.Wpf.AvalonDock.Layout;
 using Zalrevel.ManikinCapabilitiesLib.Enumerations;
@@ -45,11 +47,25 @@ namespace InstructorApplication
 
         // The add-ins the host hands in, by name; each is docked in a PluginPane.
         private readonly IDictionary<string, IPlugin> plugins;
+        private bool simulationStarted;
 
-        public MainViewModel(DockingManager dockingManager, string userLayoutFolder, IDictionary<string, IPlugin> plugins = null)
+        /// <summary>
+        /// The main window's GUI lock (the menu's Lock entry); every pane applies it at once.
+        /// </summary>
+        public bool IsGUILocked
+        {
+            get => Global.MainWindowLib.IsGUILocked;
+            set
+            {
+                Global.MainWindowLib.IsGUILocked = value;
+                UpdateGUILock();
+            }
+        }
+
+        public MainViewModel(DockingManager dockingManager, string userLayoutFolder, IDictionary<string, IPlugin> plugins)
         {
             current = this;
-            this.plugins = plugins ?? new Dictionary<string, IPlugin>();
+            this.plugins = plugins;
             this.dockingManager = dockingManager;
             var layoutManager = new LayoutManager(dockingManager, userLayoutFolder);
             Layouts = layoutManager.GetUserLayoutNames().Select(name => new LayoutItem(layoutManager, name)).ToList();
@@ -113,12 +129,14 @@ namespace InstructorApplication
         }
 
         /// <summary>
-        /// Connects to the simulator, initializes its parameters and sets every pane up.
+        /// Connects to the simulator, initializes its parameters, sets every pane up and then keeps
+        /// the panes in step with the simulator's pause and session start.
         /// </summary>
         public void Start()
         {
             INetClient connection = NetClientManager.sGet().Connect();
-            SimulatorApi.SimulatorApi.Parameters.Initialize();
+            var parameters = SimulatorApi.SimulatorApi.Parameters;
+            parameters.Initialize();
             hardwareStatisticsCollector.ConnectionObtained(connection);
             foreach (var container in Panes.OfType<IParameterContainer>())
             {
@@ -126,6 +144,39 @@ namespace InstructorApplication
                 container.SetupParameters();
                 container.UpdateGUIFromCapabilities();
             }
+            UpdateGUILock();
+            parameters.Subscribe(ParameterName.PauseSimulation, OnPauseSimulationChanged, sendInitialValue: true);
+            simulationStarted = parameters.ReadBool(ParameterName.StartedSimulation);
+            parameters.Subscribe(ParameterName.StartedSimulation, OnStartedSimulationChanged);
+        }
+
+        private void UpdateGUILock()
+        {
+            foreach (var pane in Panes)
+                pane.UpdateGUILock();
+        }
+
+        private void OnPauseSimulationChanged(object sender, PropertyChangedEventArgs e)
+        {
+            var paused = SimulatorApi.SimulatorApi.Parameters.ReadBool(ParameterName.PauseSimulation);
+            foreach (var container in Panes.OfType<IParameterContainer>())
+                container.SetPaused(paused);
+        }
+
+        /// <summary>
+        /// When the simulation turns started, the events and obstetrics panes start their session.
+        /// </summary>
+        private void OnStartedSimulationChanged(object sender, PropertyChangedEventArgs e)
+        {
+            var started = SimulatorApi.SimulatorApi.Parameters.ReadBool(ParameterName.StartedSimulation);
+            if (started && !simulationStarted)
+            {
+                foreach (var pane in Panes.OfType<EventsViewPane>())
+                    pane.SessionStarting();
+                foreach (var pane in Panes.OfType<ObstetricsViewPane>())
+                    pane.SessionStarting();
+            }
+            simulationStarted = started;
         }
 
         public void PrepareToClose()

@@ -3,11 +3,13 @@ using System.ComponentModel;
 using System.IO;
 using System.Windows;
 using System.Windows.Forms.Integration;
+using PluginServicesProvider;
 
 namespace InstructorApplication
 {
     /// <summary>
-    /// The main window: the docking manager showing MainViewModel's panes, and the Layouts menu.
+    /// The main window: the docking manager showing MainViewModel's panes and the add-ins of the
+    /// Plugins folder beside the program, the Layouts menu and the GUI lock.
     /// </summary>
     public partial class MainWindow : Window
     {
@@ -17,7 +19,8 @@ namespace InstructorApplication
         {
             InitializeComponent();
             var userLayoutFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "InstructorApplication", "Layouts");
-            viewModel = new MainViewModel(dockingManager, userLayoutFolder);
+            var plugins = PluginManager.LoadPlugins(Path.Combine(AppContext.BaseDirectory, "Plugins"));
+            viewModel = new MainViewModel(dockingManager, userLayoutFolder, plugins);
             DataContext = viewModel;
             // Before the first layout, so that the pane templates find each pane's content.
             viewModel.Start();

@@ -1,6 +1,6 @@
 // Stand-in for the docking library's DockingManager (Xceed.Wpf.AvalonDock): shows each item of
 // AnchorablesSource in a LayoutItem, in its own pane of the layout, styled and templated by
-// the given selectors; the update strategy may place an anchorable itself.
+// the given selectors; the update strategy may place an anchorable itself. The items scroll.
 using System.Collections;
 using System.Windows;
 using System.Windows.Controls;
@@ -19,6 +19,13 @@ namespace Xceed.Wpf.AvalonDock
         {
             get => (IEnumerable)GetValue(AnchorablesSourceProperty);
             set => SetValue(AnchorablesSourceProperty, value);
+        }
+
+        public DockingManager()
+        {
+            var scrollViewer = new FrameworkElementFactory(typeof(ScrollViewer));
+            scrollViewer.AppendChild(new FrameworkElementFactory(typeof(ItemsPresenter)));
+            Template = new ControlTemplate(typeof(DockingManager)) { VisualTree = scrollViewer };
         }
 
         public LayoutRoot Layout { get; } = new LayoutRoot();
