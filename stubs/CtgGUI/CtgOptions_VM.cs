@@ -1,12 +1,13 @@
 // Stand-in for the CTG library's CtgOptions_VM (CtgGUI): the CTG options, with the choice of the
 // sound synchronised to the trace. Changing the selected sound or switching it on or off raises the
-// matching event.
+// matching event and tells the view.
 using System;
 using System.Collections.ObjectModel;
+using ZalrevelUserControlsWPF;
 
 namespace CtgGUI
 {
-    public class CtgOptions_VM
+    public class CtgOptions_VM : Base_VM
     {
         private string selectedSynchSound;
         private bool isSynchSoundEnabled;
@@ -31,6 +32,7 @@ namespace CtgGUI
                 if (selectedSynchSound == value)
                     return;
                 selectedSynchSound = value;
+                NotifyPropertyChanged(nameof(SelectedSynchSound));
                 SynchSoundSelectionChangedEvent?.Invoke(value);
             }
         }
@@ -43,11 +45,12 @@ namespace CtgGUI
                 if (isSynchSoundEnabled == value)
                     return;
                 isSynchSoundEnabled = value;
+                NotifyPropertyChanged(nameof(IsSynchSoundEnabled));
                 SynchSoundEnabledChangedEvent?.Invoke(value);
             }
         }
 
-        public void SetupParameters()
+        public override void SetupParameters()
         {
         }
     }

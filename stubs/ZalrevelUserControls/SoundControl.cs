@@ -1,14 +1,20 @@
 // Stand-in for the WinForms user-control library's sound control (ZalrevelUserControls): holds the
 // synch sounds, the selected one (-1: none) and whether it plays; each change raises
-// SynchSoundChangedEvent. The stand-in has no sound files, so its list stays empty.
+// SynchSoundChangedEvent. The synch sounds are the names of the sound files (*.wav) in the SynchSounds
+// folder beside the program.
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 
 namespace ZalrevelUserControls
 {
     public class SoundControl : ISoundControl
     {
-        private readonly List<string> synchSounds = new List<string>();
+        private static readonly string SynchSoundFolder = Path.Combine(AppContext.BaseDirectory, "SynchSounds");
+        private readonly List<string> synchSounds = Directory.Exists(SynchSoundFolder)
+            ? Directory.GetFiles(SynchSoundFolder, "*.wav").Select(Path.GetFileNameWithoutExtension).OrderBy(name => name).ToList()
+            : new List<string>();
 
         public event Action SynchSoundListChangedEvent;
         public event Action SynchSoundChangedEvent;

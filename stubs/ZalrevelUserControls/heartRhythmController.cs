@@ -1,6 +1,8 @@
 // Stand-in for the WinForms user-control library's heart rhythm controller (ZalrevelUserControls): a
-// plain control that shows the cardiac values the pane hands it.
+// plain control that shows the cardiac values the pane hands it, with buttons that ask for the rhythm
+// editor and the pacemaker (published through Messenger).
 using System.Windows.Forms;
+using ZalrevelUtil;
 
 namespace ZalrevelUserControls
 {
@@ -12,6 +14,16 @@ namespace ZalrevelUserControls
         private readonly Label values = new Label { Dock = DockStyle.Top, AutoSize = true };
         private int shocksToConvert, pacingThreshold, energyThreshold, pacingCurrent;
         private bool pacingEnabled, setupComplete;
+
+        public heartRhythmController()
+        {
+            var editRhythm = new Button { Text = "Edit rhythm", Dock = DockStyle.Bottom };
+            editRhythm.Click += (s, e) => Messenger.Publish(EventEnum.ECGEditRhythm);
+            var paceMaker = new Button { Text = "Pacemaker", Dock = DockStyle.Bottom };
+            paceMaker.Click += (s, e) => Messenger.Publish(EventEnum.PaceMaker);
+            Controls.Add(editRhythm);
+            Controls.Add(paceMaker);
+        }
 
         public void InitializeAdditionalGUIComponents()
         {

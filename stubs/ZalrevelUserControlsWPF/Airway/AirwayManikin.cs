@@ -1,8 +1,10 @@
 // Stand-in for the WPF user-control library's interactive airway manikin picture
 // (ZalrevelUserControlsWPF.Airway): toggles for the airway issues; while interactive, each change
-// reports all issue values at once.
+// reports all issue values at once, with the simulator's current values for the issues it has no
+// toggle for.
 using System;
 using System.Windows.Controls;
+using SimulatorApi;
 using SimulatorService;
 using Zalrevel.ManikinCapabilitiesLib.Enumerations;
 
@@ -56,8 +58,12 @@ namespace ZalrevelUserControlsWPF.Airway
         {
             if (!IsInteractive)
                 return;
-            AirwayIssueChange?.Invoke(new AirwayIssueArgs("", "", 0, pharyngeal.IsChecked == true, 0, cervical.IsChecked == true,
-                trismus.IsChecked == true, fbao.IsChecked == true, airflowBlocked.IsChecked == true, 0));
+            var parameters = SimulatorApi.SimulatorApi.Parameters;
+            AirwayIssueChange?.Invoke(new AirwayIssueArgs(parameters.ReadString(ParameterName.AirwayPneumothoraxLeftVer2),
+                parameters.ReadString(ParameterName.AirwayPneumothoraxRightVer2), parameters.ReadInt(ParameterName.AirwayLaryngospasmPercent),
+                pharyngeal.IsChecked == true, parameters.ReadInt(ParameterName.AirwayTongueEdemaPercent), cervical.IsChecked == true,
+                trismus.IsChecked == true, fbao.IsChecked == true, airflowBlocked.IsChecked == true,
+                parameters.ReadInt(ParameterName.AirwayTracheostomaOpeningPercent)));
         }
     }
 }
