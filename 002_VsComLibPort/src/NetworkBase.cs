@@ -181,7 +181,8 @@ namespace VsComLibPort
                             }
                             else
                             {
-                                throw new Exception("Message length did not verify. Expected:" + datalength.ToString() + " but got:" + length.ToString());
+                                ReportCommError("Error reading from Network", "Message length did not verify. Expected:" + datalength.ToString() + " but got:" + length.ToString());
+                                return;
                             }
 
                             int offset;
@@ -211,6 +212,11 @@ namespace VsComLibPort
                 } while (loopAgain);
 
             }
+        }
+
+        protected void ReportCommError(string header, string message)
+        {
+            CommErrorException?.Invoke(this, new CommErrorParameterEventArgs(header, message));
         }
 
         private static int NextBufferSize(int currentSize, int requiredSize)
@@ -257,15 +263,21 @@ namespace VsComLibPort
             byte[] bytes = new byte[0];
             parameter.serializeToByteArray(ref bytes);
 
-            byte[] sendbytes = new byte[5 + bytes.Length];
-            sendbytes[0] = (byte)messageType;
-            sendbytes[1] = (byte)(bytes.Length >> 8);
-            sendbytes[2] = (byte)(bytes.Length);
-            sendbytes[sendbytes.Length - 2] = (byte)sendbytes[1];
-            sendbytes[sendbytes.Length - 1] = (byte)sendbytes[2];
+            // A length that does not fit in 16 bits takes the large header and tail.
+            bool largeHeader = bytes.Length > 0xFFFF;
+            int headerSize = largeHeader ? headerSize_large : headerSize_normal;
+            int tailSize = largeHeader ? tailSize_large : tailSize_normal;
+            byte[] sendbytes = new byte[headerSize + bytes.Length + tailSize];
+            sendbytes[0] = (byte)(largeHeader ? messageType | NetworkMessageType_t.LARGE_MESSAGE : messageType);
+            // The length, high byte first, follows the type byte and is repeated in the tail.
+            for (int i = 0; i < tailSize; i++)
+            {
+                sendbytes[1 + i] = (byte)(bytes.Length >> (8 * (tailSize - 1 - i)));
+                sendbytes[headerSize + bytes.Length + i] = sendbytes[1 + i];
+            }
             for (int i = 0; i < bytes.Length; i++)
             {
-                sendbytes[3 + i] = bytes[i];
+                sendbytes[headerSize + i] = bytes[i];
             }
 
             try

@@ -50,6 +50,9 @@ namespace VsComLibPort
             
             InitializeNetworkParameters(a_Port);
 
+            // Removed first, so initializing again does not send each change twice.
+            a_MainNetworkParameterController.ValuesChanged -= HandleChanges;
+            a_MainValueParameterController.ValuesChanged -= HandleChanges;
             a_MainNetworkParameterController.ValuesChanged += new ParameterController.ValuesChangedHandler(HandleChanges);
             a_MainValueParameterController.ValuesChanged += new ParameterController.ValuesChangedHandler(HandleChanges);
 
@@ -241,14 +244,18 @@ namespace VsComLibPort
 
         }
 
-        private static bool SupportedFeaturesHasBeenReported = false;
+        private bool SupportedFeaturesHasBeenReported = false;
 
         public bool ConnectToServer(string ip_addr, int port)
         {
             client = new TcpClient();
 
             IPAddress address;
-            if (!IPAddress.TryParse(ip_addr, out address)) return false;
+            if (!IPAddress.TryParse(ip_addr, out address))
+            {
+                client.Close();
+                return false;
+            }
 
             IPEndPoint ipEndPoint = new IPEndPoint(address, port);
             client.ReceiveTimeout = 3000;   // ConnectToServer will timeout after 3s
@@ -326,7 +333,7 @@ namespace VsComLibPort
         {
             if (!_disposed)
             {
-                if (client != null && client.Client != null && client.Connected)
+                if (client != null && client.Client != null)
                 {
                     client.Close();
                 }

@@ -18,8 +18,8 @@ namespace VsComLibPort
         public event NewClientAccepted newClientAccepted;
 
         /// <summary>
-        /// The listen thread starts before the controllers below are assigned, so a client accepted
-        /// at once can meet null controllers.
+        /// The listen thread starts once the controllers below are assigned, so a client accepted
+        /// at once finds them.
         /// </summary>
         public NetworkServer(ParameterControllerList parameterControllerlist, string localIpAddr, int a_listenerPort = 7557)
         {
@@ -33,7 +33,6 @@ namespace VsComLibPort
                 IsBackground = true,
                 Name = "VsComListen"
             };
-            listenThread.Start();
 
             // Both main controllers come from the shared list, so a second server built on the
             // same list reuses the controllers created for the first.
@@ -43,6 +42,7 @@ namespace VsComLibPort
             serverNetworkMessages = new ServerNetworkMessages(networkParamController);
 
             _disposed = false;
+            listenThread.Start();
         }
 
         public int NumConnectedClients { get => activeConnectionList.Count; }
@@ -89,10 +89,7 @@ namespace VsComLibPort
                     tcpListener.Server.Close();
                     foreach (Connection connection in activeConnectionList.Values)
                     {
-                        if (connection.TcpClient.Connected == true)
-                        {
-                            connection.TcpClient.Close();
-                        }
+                        connection.TcpClient.Close();
                     }
                 }
                 _disposed = true;
@@ -199,9 +196,9 @@ namespace VsComLibPort
             {
                 // An interrupted call (SocketError.Interrupted: 10004 on Windows, 4 on Linux) is what
                 // closing the listener produces during Dispose; it ends the loop quietly, and any
-                // other socket error is rethrown.
+                // other socket error is reported.
                 if (error.SocketErrorCode != SocketError.Interrupted)
-                    throw new SocketException(error.ErrorCode);
+                    ReportCommError("Error accepting clients", error.Message);
             }
             finally
             {
@@ -283,8 +280,8 @@ namespace VsComLibPort
         }
 
         /// <summary>
-        /// The connection is stored under the new id as well; the old key is kept and still points
-        /// to the same connection, and an existing entry at the new id is replaced.
+        /// The connection moves from the old id to the new one; an existing entry at the new id is
+        /// replaced.
         /// </summary>
         public override void OnClientSwapId(int oldId, int newId)
         {
@@ -293,6 +290,7 @@ namespace VsComLibPort
                 connection.ClientID = newId;
 
                 activeConnectionList[newId] = connection; //overwrites..
+                activeConnectionList.TryRemove(oldId, out _);
             }
             else
             {

@@ -183,9 +183,9 @@ namespace VsComLibPort
                     case ParameterType_t.EVENT_TYPE:
                         {
                             Proto.EventMessage.Builder eventMessage = Proto.EventMessage.CreateBuilder();
-                            // Event parameters carry a bool value; the cast throws if the value is
-                            // an EventType instance.
-                            eventMessage.SetData((bool)m_Value);
+                            // An event's value is an EventType, which holds no data; each message
+                            // marks one occurrence.
+                            eventMessage.SetData(true);
                             var emsg = eventMessage.Build();
                             baseMessage.SetExtension(Proto.EventMessage.EventMessageExt, emsg);
                             break;
@@ -311,8 +311,9 @@ namespace VsComLibPort
                 if (baseMessage.HasExtension(Proto.EventMessage.EventMessageExt))
                 {
                     Proto.EventMessage eventMessage = baseMessage.GetExtension(Proto.EventMessage.EventMessageExt);
-                    // Events carry no default, so m_HasDefault keeps its earlier value.
-                    m_Value = eventMessage.Data;
+                    // Events carry no default, so m_HasDefault keeps its earlier value. The value
+                    // stays an EventType, so the parameter is sent on as an event.
+                    m_Value = new EventType();
                     //HasDefault not present for events
                     return;
 

@@ -34,6 +34,7 @@ namespace VsComLibPort
                     throw (new ArgumentException("Type mismatch when trying to add parameter with an already used name. Name=" + a_Parameter.Name));
                 }
                 l_Pref.Copy(a_Parameter);
+                return l_Pref;
             }
             else
             {
@@ -52,7 +53,10 @@ namespace VsComLibPort
 
         public ConcurrentDictionary<string, Parameter> GetChangedParameterListManual()
         {
-            m_NumReadsLeft--;
+            lock (m_Lock)
+            {
+                m_NumReadsLeft--;
+            }
             return GetChangedParameterList();
         }
 
@@ -76,6 +80,7 @@ namespace VsComLibPort
                     throw (new ArgumentException("Type mismatch when trying to add parameter with an already used name. Name=" + parameter.Name));
                 }
                 l_Pref.Copy(parameter);
+                return l_Pref;
             }
             else
             {

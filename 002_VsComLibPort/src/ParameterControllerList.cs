@@ -38,7 +38,8 @@ namespace VsComLibPort
             if (!m_ParameterControllerList.TryGetValue(m_MainValueParameterControllerName, out ParameterController tmp))
             {
                 tmp = new ParameterController(networkBase);
-                m_ParameterControllerList[m_MainValueParameterControllerName] = tmp;
+                // A controller stored meanwhile by another thread wins, so all callers share one.
+                tmp = m_ParameterControllerList.GetOrAdd(m_MainValueParameterControllerName, tmp);
                 // Every controller holds a "MessageTypes" parameter, which the server reads to
                 // choose the wire message type.
                 tmp.Add(new Parameter("MessageTypes", (Int32)NetworkMessageType_t.VALUE_MESSAGE));
@@ -52,7 +53,7 @@ namespace VsComLibPort
             if (!m_ParameterControllerList.TryGetValue(m_MainNetworkParameterControllerName, out ParameterController tmp))
             {
                 tmp = new ParameterController(networkBase);
-                m_ParameterControllerList[m_MainNetworkParameterControllerName] = tmp;
+                tmp = m_ParameterControllerList.GetOrAdd(m_MainNetworkParameterControllerName, tmp);
                 tmp.Add(new Parameter("MessageTypes", (Int32)NetworkMessageType_t.CONNECTION_RESPONSE));
             }
 
@@ -64,7 +65,7 @@ namespace VsComLibPort
             if (!m_ParameterControllerList.TryGetValue(m_BridgeParameterControllerName, out ParameterController tmp))
             {
                 tmp = new ParameterController(networkBase);
-                m_ParameterControllerList[m_BridgeParameterControllerName] = tmp;
+                tmp = m_ParameterControllerList.GetOrAdd(m_BridgeParameterControllerName, tmp);
                 tmp.Add(new Parameter("MessageTypes", (Int32)NetworkMessageType_t.VALUE_MESSAGE));
             }
 

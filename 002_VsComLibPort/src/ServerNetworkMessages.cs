@@ -92,7 +92,7 @@ namespace VsComLibPort
             break;
 
           case NetworkClientTypes.BRIDGE_CLIENT_TYPE:
-            clientInformationUpdate(parameterController, parameter, m_BridgeClient, NetworkClientTypes.MASTER_CLIENT_TYPE);
+            clientInformationUpdate(parameterController, parameter, m_BridgeClient, NetworkClientTypes.BRIDGE_CLIENT_TYPE);
             break;
 
           case NetworkClientTypes.DEBUG_CLIENT_TYPE:

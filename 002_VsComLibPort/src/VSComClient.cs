@@ -53,12 +53,13 @@ namespace VsComLibPort
             Boolean connected = false;
             try
             {
-                // The format string has only one placeholder, so "ip" is not shown in the logged
-                // text.
-                LogInfo("{0}.{1}({2})", "VSComClient", "StartConnect", 0, ip);
+                LogInfo("{0}.{1}({2})", "VSComClient", "StartConnect", ip);
 
-                // Handlers are attached on every call, so repeating StartConnect on the same
-                // network client makes each handler run more than once.
+                // Handlers are removed before they are attached, so repeating StartConnect on the
+                // same network client runs each handler once.
+                vsNetworkClient.BridgeVS2ParameterChanged -= vsNetworkClient_BridgeVS2ParameterChanged;
+                vsNetworkClient.BridgeReady -= vsNetworkClient_BridgeReady;
+                vsNetworkClient.CommErrorException -= vsNetworkClient_CommErrorException;
                 vsNetworkClient.BridgeVS2ParameterChanged += vsNetworkClient_BridgeVS2ParameterChanged;
                 vsNetworkClient.BridgeReady += vsNetworkClient_BridgeReady;
                 vsNetworkClient.CommErrorException += vsNetworkClient_CommErrorException;
@@ -156,7 +157,7 @@ namespace VsComLibPort
 
         private void vsNetworkClient_CommErrorException(object sender, CommErrorParameterEventArgs e)
         {
-            LogInfo("VSComClient Exception from interface. " + e.header + ". Msg: " + e.message);
+            LogInfo("VSComClient Exception from interface. {0}. Msg: {1}", e.header, e.message);
         }
 
         private void LogInfo(String txt, params object[] formatArgs)

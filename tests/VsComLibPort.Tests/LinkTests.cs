@@ -47,6 +47,8 @@ namespace VsComLibPort.Tests
             if (!controller.testIfParameterExists(name))
                 return false;
             object held = controller.getParameterReference(name).getValue();
+            if (value is EventType)
+                return held is EventType;
             if (value is ListType expected)
                 return held is ListType list && expected.OrderBy(e => e.Key).SequenceEqual(list.OrderBy(e => e.Key));
             return value.Equals(held);
@@ -60,6 +62,12 @@ namespace VsComLibPort.Tests
                 case "string": return new Parameter(name, "text" + seed);
                 case "bool": return new Parameter(name, seed % 2 == 0);
                 case "double": return new Parameter(name, seed + 0.25);
+                // Longer than 65535 bytes, so it travels in a large frame.
+                case "large": return new Parameter(name, new string('x', 70000 + seed));
+                case "event":
+                    var occurred = new Parameter(name, false);
+                    occurred.setValue(new EventType());
+                    return occurred;
                 default:
                     var list = new ListType();
                     list["Count"] = seed;
@@ -86,6 +94,8 @@ namespace VsComLibPort.Tests
         [InlineData("string")]
         [InlineData("bool")]
         [InlineData("double")]
+        [InlineData("large")]
+        [InlineData("event")]
         [InlineData("list")]
         public void ValueParameter_ArrivesOnTheOtherSide(string kind)
         {
@@ -125,10 +135,12 @@ namespace VsComLibPort.Tests
         }
 
         [Fact]
-        public void Controllers_RejectNameClashes()
+        public void Controllers_KeepOneParameterPerNameAndRejectNameClashes()
         {
             var controller = new ParameterController(null);
-            controller.Add(new Parameter("Rate", 1));
+            Parameter rate = controller.Add(new Parameter("Rate", 1));
+            Assert.Same(rate, controller.Add(new Parameter("Rate", 2)));
+            Assert.Equal(2, rate.getValue());
             Assert.Throws<ArgumentException>(() => controller.Add(new Parameter("Rate", "one")));
 
             var list = new ParameterControllerList();
@@ -136,26 +148,42 @@ namespace VsComLibPort.Tests
             Assert.Throws<ArgumentException>(() => list.addParameterController("Extra", new ParameterController(null)));
         }
 
-        [Fact]
-        public void FrameWithImpossibleLength_RaisesCommErrorException()
+        [Theory]
+        // Large header whose 32-bit length reads as -1.
+        [InlineData(new byte[] { 0x81, 0xFF, 0xFF, 0xFF, 0xFF }, "Invalid message length")]
+        // One data byte, but the trailing length reads 2.
+        [InlineData(new byte[] { 0x01, 0x00, 0x01, 0x08, 0x00, 0x02 }, "Message length did not verify")]
+        public void BadFrameLength_RaisesCommErrorException(byte[] frame, string error)
         {
             var peer = new TcpListener(IPAddress.Loopback, 0);
             peer.Start();
             var client = new NetworkClient();
             clients.Add(client);
-            var error = new ManualResetEventSlim();
+            var raised = new ManualResetEventSlim();
             string message = null;
-            client.CommErrorException += (s, e) => { message = e.message; error.Set(); };
+            client.CommErrorException += (s, e) => { message = e.message; raised.Set(); };
 
             Assert.True(client.ConnectToServer("127.0.0.1", ((IPEndPoint)peer.LocalEndpoint).Port));
             using (TcpClient raw = peer.AcceptTcpClient())
             {
-                // Large header whose 32-bit length reads as -1.
-                raw.GetStream().Write(new byte[] { 0x81, 0xFF, 0xFF, 0xFF, 0xFF }, 0, 5);
-                Assert.True(error.Wait(10000));
+                raw.GetStream().Write(frame, 0, frame.Length);
+                Assert.True(raised.Wait(10000));
             }
             peer.Stop();
-            Assert.Contains("Invalid message length", message);
+            Assert.Contains(error, message);
+        }
+
+        [Fact]
+        public void ServerOnAPortInUse_LeavesTheProcessAndTheFirstServerRunning()
+        {
+            Serve();
+
+            // Its listener cannot start; that must not end the process.
+            using (new NetworkServer(new ParameterControllerList(), "127.0.0.1", port))
+            {
+                Connect(NetworkClientTypes.MASTER_CLIENT_TYPE, out int clientId);
+                Assert.Equal(1, clientId);
+            }
         }
 
         [Fact]

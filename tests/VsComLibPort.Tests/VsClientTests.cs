@@ -106,12 +106,23 @@ namespace VsComLibPort.Tests
         }
 
         [Fact]
-        public void StartConnect_WhereNothingListens_ReturnsFalse()
+        public void StartConnect_WhereNothingListens_ReturnsFalseAndCanBeRetried()
         {
             Assert.False(Net.Listening(Device.DefaultPort));
 
             Assert.False(client.StartConnect(Address));
             Assert.False(established.IsSet);
+
+            VSParameterManager manager = Connect();
+            manager.EmitEventToServer(VSParameter.EventCalibrateCuff);
+            device.Report(new KeyValuePair<string, string>("RR", "12"));
+            manager.Register(new[] { VSParameter.HR });
+            manager.SetOnServer(VSParameter.HR, 60);
+
+            // HR comes back after the event and RR, so each has been handled as often as it will be.
+            Net.Until(() => changes.Any(c => c.Key == VSParameter.HR), "HR back from the device");
+            Assert.Single(changes, c => c.Key == VSParameter.RR);
+            Assert.Single(device.Events);
         }
     }
 }
