@@ -627,7 +627,7 @@ namespace SimulatorService
         /// <summary>
         /// The first click switches SpO2 on and attaches it through the GUI flag. Later clicks
         /// toggle only the GUI flag while no physical probe is attached. With a probe attached, the
-        /// click rewrites the probe flag as true, so it never detaches.
+        /// click detaches it.
         /// </summary>
         private void HandleSpo2Click()
         {
@@ -651,7 +651,7 @@ namespace SimulatorService
                 }
                 else
                 {
-                    parameters.Write(ParameterName.Spo2ProbeAttached, true);
+                    parameters.Write(ParameterName.Spo2ProbeAttached, false);
                 }
             }
         }

@@ -116,6 +116,21 @@ namespace SimulatorService.Tests
         }
 
         [Fact]
+        public void Spo2ClickWithTheProbeAttachedDetachesIt()
+        {
+            p.Write(ParameterName.Spo2On, 1);
+            p.Write(ParameterName.Spo2SensorAttachGui, 0);
+            p.Write(ParameterName.Spo2ProbeAttached, true);
+            var service = new MonitorButtonsService();
+            service.Initialize();
+
+            service.HandleSensorButtonClick("SpO2");
+
+            Assert.False(p.ReadBool(ParameterName.Spo2ProbeAttached));
+            Assert.False(service.IsSpo2Checked);
+        }
+
+        [Fact]
         public void NibpClickAttachesAndStartsThenEndsTheMeasurement()
         {
             p.Write(ParameterName.AttachNibpCuff, false);
