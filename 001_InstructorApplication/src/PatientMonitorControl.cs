@@ -97,9 +97,6 @@ namespace InstructorApplication
             {
                 this.adapter = MfcComponentAdapter.CreateInstance( new ZalrevelWndManager(this), newConnection, null);
                 this.PM.setCommandCallback(OnPMCommand);
-                // Publishes the unpacked event once right away, so listeners do not have to wait
-                // for the first callback from the component.
-                OnPMCommand(WM_SCENARIOUNPACKED);
                 this.OnResize(null, null);
             }
             catch (Exception ex)

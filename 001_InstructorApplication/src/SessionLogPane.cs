@@ -49,7 +49,7 @@ namespace InstructorApplication
 
         public object Content
         {
-            get { return userControl; }
+            get { return UserControl; }
         }
 
         public SessionLogPane()

@@ -308,15 +308,11 @@ namespace InstructorApplication
 
         private static BitmapImage LoadImage(string iconName, ImageState imageState)
         {
-            // Sets the culture of the whole calling thread, not only for this method, so
-            // lower-casing the state name is culture invariant.
-            System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
-
             string cacheKey = null;
             try
             {
                  // For example icon "bp" in state Active gives ".../state_bp_active.png".
-                 cacheKey = "pack://application:,,,/Resources/Images/state_" + iconName + "_" + imageState.ToString().ToLower() + ".png";
+                 cacheKey = "pack://application:,,,/Resources/Images/state_" + iconName + "_" + imageState.ToString().ToLowerInvariant() + ".png";
 
                 BitmapImage value;
                 if (list.TryGetValue(cacheKey, out value))

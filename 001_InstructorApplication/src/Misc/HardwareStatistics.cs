@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Text;
 
 using System.Xml;
@@ -76,15 +77,17 @@ namespace InstructorApplication.Misc
                             continue;
                     }
 
-                    // Skip text node
-                    r.Read();
+                    // Skip text node; an empty element has none, so the loop's next read takes
+                    // what follows it.
+                    if (!r.IsEmptyElement)
+                        r.Read();
                     if (r.NodeType == XmlNodeType.Text)
                     {
-                        rtf += r.Value;
+                        rtf += GetRtfUnicodeEscapedString(r.Value);
                         AddParsedParameter(lastNodeName, r.Value);
                         if (limit != null)
                         {
-                            rtf += " (" + limit + ")";
+                            rtf += " (" + GetRtfUnicodeEscapedString(limit) + ")";
                             // A limit is stored under "<name>.limit", for example "CompNum.limit".
                             AddParsedParameter(lastNodeName + ".limit",limit);
                         }
@@ -109,7 +112,8 @@ namespace InstructorApplication.Misc
         private void AddParsedParameter(string key, string value)
         {
             double v = 0;
-            if (double.TryParse(value, out v))
+            // The manikin writes numbers with a decimal point, whatever the client's locale.
+            if (double.TryParse(value, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out v))
             {
                 Values[key] = v;
             }
@@ -124,7 +128,9 @@ namespace InstructorApplication.Misc
             var sb = new StringBuilder();
             foreach (var c in s)
             {
-                if (c <= 0x7f)
+                if (c == '\\' || c == '{' || c == '}')
+                    sb.Append('\\').Append(c);
+                else if (c <= 0x7f)
                     sb.Append(c);
                 else
                     sb.Append("\\u" + Convert.ToUInt32(c) + "?");
