@@ -310,7 +310,6 @@ namespace VsComLibPort
                 }
                 if (baseMessage.HasExtension(Proto.EventMessage.EventMessageExt))
                 {
-                    Proto.EventMessage eventMessage = baseMessage.GetExtension(Proto.EventMessage.EventMessageExt);
                     // Events carry no default, so m_HasDefault keeps its earlier value. The value
                     // stays an EventType, so the parameter is sent on as an event.
                     m_Value = new EventType();
